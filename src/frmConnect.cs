@@ -2267,7 +2267,7 @@ namespace PISO_CANFD_Utility
         }
 
         /// <summary>
-        /// Cancel closes the board and disposes the dialog only when a board index is selected.
+        /// Cancel closes the board and the dialog only when a board index is selected.
         /// With no selection the button does nothing.
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
@@ -2275,7 +2275,7 @@ namespace PISO_CANFD_Utility
             if (SelectedBoardNo > -1)
             {
                 pisocanfd_net.PISOCANFD.CANFD_CloseBoard((byte)SelectedBoardNo);
-                this.Dispose();
+                this.Close();
             }
         }
 
@@ -2592,9 +2592,9 @@ namespace PISO_CANFD_Utility
                         ((mainForm)this.Owner).SelectedCardPortNo = portNo;
                         ((mainForm)this.Owner).SelectedCardOpen = true;
 
-                        // The dialog is disposed only on full success. On any failure it stays
+                        // The dialog is closed only on full success. On any failure it stays
                         // open so the user can correct the values and press Active again.
-                        this.Dispose();
+                        this.Close();
                     }
                    
                 }

@@ -1,10 +1,24 @@
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Media;
-using pisocanfd_net_x86;
+using pisocanfd_net;
 
 namespace PISO_CANFD_Utility
 {
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [System.STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new mainForm());
+        }
+    }
+
     /// <summary>
     /// Port numbers start at 1, not 0.
     /// </summary>
@@ -23,6 +37,16 @@ namespace PISO_CANFD_Utility
     {
         NONE = 0,
         Sending = 1,
+    }
+
+    /// <summary>
+    /// Operation mode of a port, as frmConnect sends it to CANFD_SetOPMode.
+    /// </summary>
+    internal enum CAN_OP_MODE : byte
+    {
+        CAN_FD = 0,
+        CAN_20 = 1,
+        CAN_FD_LISTEN = 2,
     }
 
     internal enum RXTYPE

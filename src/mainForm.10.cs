@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using System.IO;
-using PISO_CANFD_NET;
+using Util;
 
 
 namespace PISO_CANFD_Utility

@@ -189,11 +189,9 @@ namespace PISO_CANFD_Utility
         public int[] CANTxDGV_SelectedRowNo = new int[] { -1, -1, -1, -1 };
         private DataTable[] DataTable_CANTxDGV = new DataTable[4];
         private DataTable[] DataTable_CANRxDGV = new DataTable[4];
-        private Thread[] Thread_Rx_RTimeDataToDGV = new Thread[4];
         private bool[] ThreadFlag_Rx_ClearDGV = new bool[4];
         private bool[] ThreadFlag_Rx_RxPause = new bool[4];
         private bool[] ThreadFlag_Rx_Scrolling = new bool[] { true, true, true, true };
-        private Thread[] Thread_Tx_DGVDataToCAN = new Thread[4];
         private bool[] RecordFlag_Rx = new bool[4];
         private string[] RecordFilePath_Rx = new string[4];
         private StreamWriter[] twDevice = new StreamWriter[4];

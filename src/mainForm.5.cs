@@ -4,7 +4,7 @@ using System.Timers;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using pisocanfd_net_x86;
+using pisocanfd_net;
 
 namespace PISO_CANFD_Utility
 {

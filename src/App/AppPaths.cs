@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 
-namespace App
+namespace PISO_CANFD_Utility
 {
     class AppPaths
     {
@@ -12,9 +12,9 @@ namespace App
         {
             // CodeBase is a URI, so the directory name still carries the file scheme prefix.
             string s = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
-            // Strips that prefix and adds a trailing backslash so callers can append a file name
-            // directly.
-            AppPaths.spath = s.Replace(@"file:\", "") + @"\";
+            // Strips that prefix ("file:\" on Windows, "file:" under Mono) and adds a trailing
+            // backslash so callers can append a file name directly.
+            AppPaths.spath = s.Replace(@"file:\", "").Replace("file:", "") + @"\";
         }
         public static string Path
         {
