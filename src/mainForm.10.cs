@@ -58,9 +58,11 @@ namespace PISO_CANFD_Utility
                     //清除Table內資料
                     btnSendMsg_P1_DelTable_Click(null, null);
                     btnSendMsg_P2_DelTable_Click(null, null);
+                    btnSendMsg_P3_DelTable_Click(null, null);
+                    btnSendMsg_P4_DelTable_Click(null, null);
 
-                    // Both tables were cleared above before the model check, so a rejected file
-                    // still leaves them empty.
+                    // All four tables were cleared above before the model check, so a rejected
+                    // file still leaves them empty.
                     IniFiles ff = new IniFiles(strOpenPath);
                     try
                     {
@@ -163,7 +165,7 @@ namespace PISO_CANFD_Utility
                                     strID = String.Format("{0:X8}", CANTxFrame[idx, TxMdx].ID);
 
                                 //Write to table
-                                this.AddCANTxGrid_RowData(1, new object[] { System.Convert.ToUInt32(TxMdx), CANTxFrame[idx, TxMdx].MODE, strID, CANTxFrame[idx, TxMdx].Type, CANTxFrame[idx, TxMdx].strDLC, CANTxFrame[idx, TxMdx].strDATA, System.Convert.ToString(CANTxFrame[idx, TxMdx].Timer), System.Convert.ToString(CANTxStatus.NONE) });
+                                this.AddCANTxGrid_RowData((byte)(idx + 1), new object[] { System.Convert.ToUInt32(TxMdx), CANTxFrame[idx, TxMdx].MODE, strID, CANTxFrame[idx, TxMdx].Type, CANTxFrame[idx, TxMdx].strDLC, CANTxFrame[idx, TxMdx].strDATA, System.Convert.ToString(CANTxFrame[idx, TxMdx].Timer), System.Convert.ToString(CANTxStatus.NONE) });
                             } //Reading Tx data end 
                         }//Reading CAN Card information end
                     }

@@ -350,7 +350,7 @@ namespace PISO_CANFD_Utility
                                         // nor checks the 200 MB limit.
                                         if (RecordFlag_Rx[CANPort - 1] && (twDevice[CANPort - 1] != null))
                                         {
-                                            string dataString = String.Format("\"{0,7}    {1,1}    {2,8}   {3,1}   {4,2}  {5,16}  {6}\""
+                                            string dataString = String.Format("\"{0,7}    {1,1}    {2,8}   {3,1}    {4,2}  {5,16}  {6}\""
                                                 , RecordDataIdx[CANPort - 1], CAN_DispMode, CAN_ID, CAN_Type, CAN_DBN, CAN_Time, CAN_DATA);
                                             twDevice[CANPort - 1].WriteLine(dataString);
                                             RecordDataIdx[CANPort - 1]++;
