@@ -102,9 +102,19 @@ namespace PISO_CANFD_Utility.Tests
             return Do(() => Get<Control>(Main, name).Text);
         }
 
+        /// <summary>
+        /// Brings the button's tab to the front, as a user must before clicking it, and clicks it.
+        /// </summary>
         public void Click(string name)
         {
-            Do(() => Get<Button>(Main, name).PerformClick());
+            Do(() =>
+            {
+                Button button = Get<Button>(Main, name);
+                Control page = button.Parent;
+                while (page != null && !(page is TabPage)) page = page.Parent;
+                if (page != null) Get<TabControl>(Main, "tabCtl_CANPort").SelectedTab = (TabPage)page;
+                button.PerformClick();
+            });
         }
 
         public void Type(string name, string text)
@@ -136,7 +146,12 @@ namespace PISO_CANFD_Utility.Tests
                 if (setup != null) setup(dlg);
                 Get<Button>(dlg, "btnActive").PerformClick();
             });
-            Assert.True(WaitUntil(() => Do(() => Main.SelectedCardOpen && Application.OpenForms.Count == 1)), "Active did not connect: " + Do(() => string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text))));
+            Assert.True(WaitUntil(() => Do(() => Main.SelectedCardOpen && Application.OpenForms.Count == 1)), "Active did not connect");
+            // Each enabled port gets a new receive thread, which clears its table once after
+            // connecting; frames sent before that first pass would be wiped with it.
+            Assert.True(WaitUntil(() => Do(() => Enumerable.Range(0, Main.SelectedCardPortNo).All(i => !Main.PortEnable[i]
+                || (Get<Thread[]>(Main, "Thread_Rx_RTimeDataToDGV")[i] != null && Get<Thread[]>(Main, "Thread_Rx_RTimeDataToDGV")[i].IsAlive
+                    && !Get<bool[]>(Main, "ThreadFlag_Rx_ClearDGV")[i]))), 60000), "receive threads did not start");
         }
 
         /// <summary>
@@ -170,27 +185,77 @@ namespace PISO_CANFD_Utility.Tests
         }
 
         /// <summary>
-        /// Number of rows a port's receive table holds (port 1..4).
+        /// The rows of a port's receive table (port 1..4), read on the UI thread.
         /// </summary>
-        public System.Data.DataTable RxTable(int port)
+        public object[][] RxRows(int port)
         {
-            return Do(() => Get<System.Data.DataTable[]>(Main, "DataTable_CANRxDGV")[port - 1]);
+            return Do(() => Get<System.Data.DataTable[]>(Main, "DataTable_CANRxDGV")[port - 1].Rows.Cast<System.Data.DataRow>().Select(r => r.ItemArray).ToArray());
+        }
+
+        /// <summary>
+        /// Waits until a port's receive table holds count rows.
+        /// </summary>
+        public void WaitRxRows(int port, int count)
+        {
+            Assert.True(WaitUntil(() => RxRows(port).Length == count),
+                string.Format("port {0} rows: {1}", port, string.Join(" | ", RxRows(port).Select(r => string.Join(",", r)))));
+        }
+
+        /// <summary>
+        /// The cells of a port's send table as the user sees them (port 1..4).
+        /// </summary>
+        public string[][] TxRows(int port)
+        {
+            return Do(() => Get<DataGridView>(Main, string.Format("dgvSendMsg_P{0}", port)).Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray()).ToArray());
+        }
+
+        /// <summary>
+        /// Another node on the bus of board 0: sends a frame from port fromPort of the simulated
+        /// card, which the card's other ports receive.
+        /// </summary>
+        public static void BusSend(byte fromPort, uint id, byte mode = 0, byte type = 1, byte dlc = 8, params byte[] data)
+        {
+            byte[] buffer = new byte[64];
+            data.CopyTo(buffer, 0);
+            Assert.Equal(0, pisocanfd_net.PISOCANFD.CANFD_SendCANMsg(0, fromPort, mode, id, type, dlc, buffer));
+        }
+
+        /// <summary>
+        /// Fills in a port's send configuration as a user types it and presses Add.
+        /// </summary>
+        public void AddFrame(int port, string id, string data = "11-22-33-44-55-66-77-88", string timer = "0", int mode = 0, int type = 1, int dlc = 8)
+        {
+            string p = string.Format("_P{0}_", port);
+            Select("cboSendMsg" + p + "Mode", mode);
+            Select("cboSendMsg" + p + "Type", type);
+            Select("cboSendMsg" + p + "DLC", dlc);
+            Type("txtSendMsg" + p + "ID", id);
+            Type("txtSendMsg" + p + "Data", data);
+            Type("txtSendMsg" + p + "Timer", timer);
+            Click("btnSendMsg" + p + "Add");
         }
 
         public void Dispose()
         {
-            try
+            // Dialogs left open are closed first: Application.OpenForms is shared by every test
+            // of the run. Disconnect stops the port threads, which would otherwise go on reading
+            // the simulated card's queues.
+            Action[] steps =
             {
-                // Dialogs left open are closed first: Application.OpenForms is shared by every
-                // test of the run.
-                Do(() =>
+                () => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Main).ToArray()) f.Close(); },
+                () => Call(Main, "tspDisconnect_Click", null, null),
+                () => Main.Dispose(),
+            };
+            foreach (Action step in steps)
+            {
+                try
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Main).ToArray()) f.Close();
-                });
-                Do(() => Main.Dispose());
-            }
-            catch (Exception)
-            {
+                    if (!Main.IsDisposed) Do(step);
+                }
+                catch (Exception)
+                {
+                }
             }
             thread.Join(5000);
         }
