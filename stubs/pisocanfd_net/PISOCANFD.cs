@@ -70,18 +70,6 @@ namespace pisocanfd_net
                 Ports = new Port[portNum];
                 for (int i = 0; i < portNum; i++) Ports[i] = new Port();
             }
-
-            /// <summary>
-            /// Opening or closing a board leaves every port uninitialised with an empty queue.
-            /// </summary>
-            public void ResetPorts()
-            {
-                foreach (Port port in Ports)
-                {
-                    port.Ready = false;
-                    port.RxQueue.Clear();
-                }
-            }
         }
 
         private static readonly object Sync = new object();
@@ -130,30 +118,36 @@ namespace pisocanfd_net
             }
         }
 
-        public static int CANFD_ActiveBoard(byte BoardNo)
+        /// <summary>
+        /// Opening or closing a board restarts or stops its clock and leaves every port
+        /// uninitialised with an empty queue.
+        /// </summary>
+        private static int SetOpen(byte BoardNo, bool Open)
         {
             lock (Sync)
             {
                 Board board;
                 if (!Boards.TryGetValue(BoardNo, out board)) return ERR_NO_BOARD;
-                board.Open = true;
-                board.Clock.Restart();
-                board.ResetPorts();
+                board.Open = Open;
+                if (Open) board.Clock.Restart();
+                else board.Clock.Stop();
+                foreach (Port port in board.Ports)
+                {
+                    port.Ready = false;
+                    port.RxQueue.Clear();
+                }
                 return 0;
             }
         }
 
+        public static int CANFD_ActiveBoard(byte BoardNo)
+        {
+            return SetOpen(BoardNo, true);
+        }
+
         public static int CANFD_CloseBoard(byte BoardNo)
         {
-            lock (Sync)
-            {
-                Board board;
-                if (!Boards.TryGetValue(BoardNo, out board)) return ERR_NO_BOARD;
-                board.Open = false;
-                board.Clock.Stop();
-                board.ResetPorts();
-                return 0;
-            }
+            return SetOpen(BoardNo, false);
         }
 
         public static int CANFD_InstallIrq(byte BoardNo)
@@ -170,99 +164,66 @@ namespace pisocanfd_net
 
         #region --- Port settings ---
 
-        public static int CANFD_Init(byte BoardNo, byte PortNo)
+        /// <summary>
+        /// Applies a setting to one port of an open board.
+        /// </summary>
+        private static int SetPort(byte BoardNo, byte PortNo, Action<Port> set)
         {
             lock (Sync)
             {
                 Board board;
                 Port port;
                 int ret = GetPort(BoardNo, PortNo, out board, out port);
-                if (ret != 0) return ret;
-                port.Ready = true;
-                port.RxQueue.Clear();
-                return 0;
+                if (ret == 0) set(port);
+                return ret;
             }
+        }
+
+        public static int CANFD_Init(byte BoardNo, byte PortNo)
+        {
+            return SetPort(BoardNo, PortNo, port => { port.Ready = true; port.RxQueue.Clear(); });
         }
 
         public static int CANFD_SetBitRateWithSP(byte BoardNo, byte PortNo, uint ArbitrationBaudRate, uint DataPhaseBaudRate, ushort ArbitrationSP, ushort DataPhaseSP)
         {
-            lock (Sync)
+            return SetPort(BoardNo, PortNo, port =>
             {
-                Board board;
-                Port port;
-                int ret = GetPort(BoardNo, PortNo, out board, out port);
-                if (ret != 0) return ret;
                 port.ArbitrationBaudRate = ArbitrationBaudRate;
                 port.DataPhaseBaudRate = DataPhaseBaudRate;
                 port.ArbitrationSP = ArbitrationSP;
                 port.DataPhaseSP = DataPhaseSP;
-                return 0;
-            }
+            });
         }
 
         public static int CANFD_SetFilterAllPass(byte BoardNo, byte PortNo)
         {
-            lock (Sync)
-            {
-                Board board;
-                Port port;
-                int ret = GetPort(BoardNo, PortNo, out board, out port);
-                if (ret != 0) return ret;
-                port.PassAll = true;
-                return 0;
-            }
+            return SetPort(BoardNo, PortNo, port => { port.PassAll = true; });
         }
 
         public static int CANFD_SetFilter(byte BoardNo, byte PortNo, byte Format, uint AccID, uint AccMask)
         {
-            lock (Sync)
+            return SetPort(BoardNo, PortNo, port =>
             {
-                Board board;
-                Port port;
-                int ret = GetPort(BoardNo, PortNo, out board, out port);
-                if (ret != 0) return ret;
                 port.PassAll = false;
                 port.Format = Format;
                 port.AccID = AccID;
                 port.AccMask = AccMask;
-                return 0;
-            }
+            });
         }
 
         public static int CANFD_SetISOCRCEn(byte BoardNo, byte PortNo, byte Enable)
         {
-            lock (Sync)
-            {
-                Board board;
-                Port port;
-                int ret = GetPort(BoardNo, PortNo, out board, out port);
-                if (ret != 0) return ret;
-                port.ISOCRC = Enable;
-                return 0;
-            }
+            return SetPort(BoardNo, PortNo, port => { port.ISOCRC = Enable; });
         }
 
         public static int CANFD_SetOPMode(byte BoardNo, byte PortNo, byte Mode)
         {
-            lock (Sync)
-            {
-                Board board;
-                Port port;
-                int ret = GetPort(BoardNo, PortNo, out board, out port);
-                if (ret != 0) return ret;
-                port.OPMode = Mode;
-                return 0;
-            }
+            return SetPort(BoardNo, PortNo, port => { port.OPMode = Mode; });
         }
 
         public static int CANFD_SetFIFOStatus(byte BoardNo, byte PortNo, byte Status)
         {
-            lock (Sync)
-            {
-                Board board;
-                Port port;
-                return GetPort(BoardNo, PortNo, out board, out port);
-            }
+            return SetPort(BoardNo, PortNo, port => { });
         }
 
         #endregion
