@@ -11,8 +11,6 @@ namespace PISO_CANFD_Utility.Tests
     /// </summary>
     public class JobTests
     {
-        private static readonly string AppDir = Path.GetDirectoryName(new Uri(typeof(mainForm).Assembly.CodeBase).LocalPath);
-
         [Fact]
         public void Start_OpensMainWindowWithTitleCaptionsAndConnectDialog()
         {
@@ -190,10 +188,10 @@ namespace PISO_CANFD_Utility.Tests
             using (Ui ui = new Ui())
             {
                 ui.Connect();
-                string[] before = Directory.GetFiles(AppDir, "CAN2_*.txt");
+                string[] before = Directory.GetFiles(Ui.AppDir, "CAN2_*.txt");
                 ui.Click("btnRecordData_P2");
                 Assert.Equal("Stop Record", ui.Text("btnRecordData_P2"));
-                string file = Directory.GetFiles(AppDir, "CAN2_*.txt").Except(before).Single();
+                string file = Directory.GetFiles(Ui.AppDir, "CAN2_*.txt").Except(before).Single();
                 try
                 {
                     Assert.Matches(@"CAN2_\d{14}\.txt$", file);
@@ -362,7 +360,7 @@ namespace PISO_CANFD_Utility.Tests
         [Fact]
         public void Language_SwitchChangesCaptionsAndIsKeptForNextStart()
         {
-            string xml = Path.Combine(AppDir, "Language.xml");
+            string xml = Path.Combine(Ui.AppDir, "Language.xml");
             string saved = File.ReadAllText(xml);
             try
             {

@@ -59,7 +59,6 @@ namespace PISO_CANFD_Utility.Tests
         [Fact]
         public void Receive_DataLengthOverWriteCountAndIntervalRecordAlignmentAndRowLimit()
         {
-            string appDir = Path.GetDirectoryName(new Uri(typeof(mainForm).Assembly.CodeBase).LocalPath);
             using (Ui ui = new Ui())
             {
                 ui.Connect();
@@ -74,9 +73,9 @@ namespace PISO_CANFD_Utility.Tests
                 // frame with the largest and smallest interval so far.
                 ui.Do(() => { ui.C<RadioButton>("rdoRecvMsg_P3_OverwriteMode").Checked = true; });
                 Assert.True(Ui.WaitUntil(() => ui.RxRows(3).Length == 0 && ui.Do(() => ui.C<DataGridView>("dgvRecvMsg_P3").Columns[0].Name) == "Num"));
-                string[] before = Directory.GetFiles(appDir, "CAN3_*.txt");
+                string[] before = Directory.GetFiles(Ui.AppDir, "CAN3_*.txt");
                 ui.Click("btnRecordData_P3");
-                string file = Directory.GetFiles(appDir, "CAN3_*.txt").Except(before).Single();
+                string file = Directory.GetFiles(Ui.AppDir, "CAN3_*.txt").Except(before).Single();
                 try
                 {
                     Ui.BusSend(1, 0x10);

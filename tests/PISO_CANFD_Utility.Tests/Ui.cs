@@ -17,6 +17,10 @@ namespace PISO_CANFD_Utility.Tests
     internal sealed class Ui : IDisposable
     {
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+        /// <summary>
+        /// The program's own folder (AppPaths.Path), where it keeps Language.xml and record files.
+        /// </summary>
+        public static readonly string AppDir = System.IO.Path.GetDirectoryName(new Uri(typeof(mainForm).Assembly.CodeBase).LocalPath);
         public mainForm Main;
         private readonly Thread thread;
 
@@ -149,9 +153,9 @@ namespace PISO_CANFD_Utility.Tests
             Assert.True(WaitUntil(() => Do(() => Main.SelectedCardOpen && Application.OpenForms.Count == 1)), "Active did not connect");
             // Each enabled port gets a new receive thread, which clears its table once after
             // connecting; frames sent before that first pass would be wiped with it.
+            Thread[] rx = Do(() => Get<Thread[]>(Main, "Thread_Rx_RTimeDataToDGV"));
             Assert.True(WaitUntil(() => Do(() => Enumerable.Range(0, Main.SelectedCardPortNo).All(i => !Main.PortEnable[i]
-                || (Get<Thread[]>(Main, "Thread_Rx_RTimeDataToDGV")[i] != null && Get<Thread[]>(Main, "Thread_Rx_RTimeDataToDGV")[i].IsAlive
-                    && !Get<bool[]>(Main, "ThreadFlag_Rx_ClearDGV")[i]))), 60000), "receive threads did not start");
+                || (rx[i] != null && rx[i].IsAlive && !Get<bool[]>(Main, "ThreadFlag_Rx_ClearDGV")[i]))), 60000), "receive threads did not start");
         }
 
         /// <summary>
