@@ -2059,7 +2059,8 @@ namespace PISO_CANFD_Utility
             else { chkPassAll_P4.Checked = false; }
 
             // Format 0 shows the ID and mask as at least 3 hex digits, and any other value as at
-            // least 8. Checking the radio button afterwards can also raise
+            // least 8. Extended is checked before the fields are set, so TextChanged does not clamp
+            // a stored extended value to the standard 7FF. Checking a radio button can also raise
             // rdobtnSTD_*_CheckedChanged, which re-pads the fields and sets MaxLength.
             if (((mainForm)this.Owner).Filter_Format[0] == 0)
             {
@@ -2069,9 +2070,9 @@ namespace PISO_CANFD_Utility
             }
             else
             {
+                rdobtnEXT_P1.Checked = true;
                 txtAccID_P1.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[0]), 16).PadLeft(8, '0');
                 txtAccMask_P1.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[0]), 16).PadLeft(8, '0');
-                rdobtnEXT_P1.Checked = true;
             }
 
             if (((mainForm)this.Owner).Filter_Format[1] == 0)
@@ -2082,9 +2083,9 @@ namespace PISO_CANFD_Utility
             }
             else
             {
+                rdobtnEXT_P2.Checked = true;
                 txtAccID_P2.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[1]), 16).PadLeft(8, '0');
                 txtAccMask_P2.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[1]), 16).PadLeft(8, '0');
-                rdobtnEXT_P2.Checked = true;
             }
 
             if (((mainForm)this.Owner).Filter_Format[2] == 0)
@@ -2095,9 +2096,9 @@ namespace PISO_CANFD_Utility
             }
             else
             {
+                rdobtnEXT_P3.Checked = true;
                 txtAccID_P3.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[2]), 16).PadLeft(8, '0');
                 txtAccMask_P3.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[2]), 16).PadLeft(8, '0');
-                rdobtnEXT_P3.Checked = true;
             }
 
             if (((mainForm)this.Owner).Filter_Format[3] == 0)
@@ -2108,15 +2109,16 @@ namespace PISO_CANFD_Utility
             }
             else
             {
+                rdobtnEXT_P4.Checked = true;
                 txtAccID_P4.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[3]), 16).PadLeft(8, '0');
                 txtAccMask_P4.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[3]), 16).PadLeft(8, '0');
-                rdobtnEXT_P4.Checked = true;
             }
         }
 
         /// <summary>
         /// Rebuilds the tab pages to match the selected board. Only 2-port and 4-port cards enable
-        /// Active. Every other port count sets SelectedPortNo to -1 and shows no tabs.
+        /// Active. Every other port count, or a failed port-count call, sets SelectedPortNo to -1,
+        /// disables Active and shows no tabs.
         /// </summary>
         private void cboModuleName_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -2156,12 +2158,16 @@ namespace PISO_CANFD_Utility
                             SelectedPortNo = PortNum;
                             btnActive.Enabled = true;
                             break;
-                        // An unsupported port count does not touch btnActive.Enabled, so it keeps
-                        // whatever state the previous selection left.
                         default:
                             SelectedPortNo = -1;
+                            btnActive.Enabled = false;
                             break;
                     }                    
+                }
+                else
+                {
+                    SelectedPortNo = -1;
+                    btnActive.Enabled = false;
                 }
             }
             else
@@ -2174,7 +2180,7 @@ namespace PISO_CANFD_Utility
         /// <summary>
         /// This handler is shared by every rate and sample-point box on all four ports. It allows
         /// only digits, '.', and backspace. Paste is not filtered, and several '.' characters can
-        /// still be typed, so Convert.ToSingle in btnActive_Click may still throw.
+        /// still be typed, so btnActive_Click may still refuse the text.
         /// </summary>
         private void txtArbitration_P1_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -2295,8 +2301,8 @@ namespace PISO_CANFD_Utility
                 int iRet = 0;
 
                 byte boardNo = (byte)SelectedBoardNo;
-                // SelectedPortNo is either the card's port count (2 or 4) or -1. A value of -1
-                // cast to byte becomes 255, and the case switch below ignores indexes above 3.
+                // SelectedPortNo is the card's port count, 2 or 4. Any other count leaves it -1
+                // with Active disabled, so this click does not happen then.
                 byte portNo = (byte)SelectedPortNo;
 
                 // The arrays are sized for the maximum of four ports. On a 2-port card, entries 2
@@ -2313,7 +2319,7 @@ namespace PISO_CANFD_Utility
                 uint[] AccID = new uint[4];
                 uint[] AcmID = new uint[4];
                 bool bSetRegOK = true;
-                byte i;
+                byte i = 0;
                 byte j;
                 string strMsg = null, strMsgHead = null;
 
@@ -2321,95 +2327,106 @@ namespace PISO_CANFD_Utility
                 if (iRet == 0)
                 {
                     // This loop only reads the UI. Nothing is sent to the board until every port's
-                    // text has been parsed, so a parse exception here throws before any port is
-                    // configured.
-                    for (i = 0; i < portNo; i++)
+                    // text has been parsed. A rate or sample point that does not parse, such as an
+                    // empty box, two dots or a sample point above 655.35, stops here before any port
+                    // is configured: the error is shown and the dialog stays open.
+                    try
                     {
-                        switch (i)
+                        for (i = 0; i < portNo; i++)
                         {
-                            case 0:
-                                Enable[i] = chkEnable_P1.Checked;
-                                ISOCRCEn[i] = chkISOCRCEn_P1.Checked;
-                                if (rdobtnCANFD_P1.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                else if (rdobtnCAN20_P1.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
-                                else if (rdobtnListen_P1.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
-                                else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                // The text box holds kbps with up to three decimals, and the
-                                // driver gets bps. For example, "500.000" gives 500000 and
-                                // "2000.000" gives 2000000. Convert.ToUInt32 rounds the float
-                                // result, which absorbs small float error.
-                                ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P1.Text) * 1000));
-                                DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P1.Text) * 1000));
-                                // The sample point is entered as a percentage with two decimals
-                                // and sent in hundredths of a percent. For example, "80.00" gives
-                                // 8000 and "87.5" gives 8750.
-                                ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P1.Text) * 100);
-                                DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P1.Text) * 100);                                
-                                PassAll[i] = chkPassAll_P1.Checked;
-                                // Format is 0 for standard 11-bit IDs and 1 for extended 29-bit
-                                // IDs. frmConnect_Load reads the owner's Filter_Format with the
-                                // same meaning.
-                                if (rdobtnSTD_P1.Checked) { Format[i] = 0; }
-                                else { Format[i] = 1; }
-                                // The filter fields are parsed as hex. They are read even when
-                                // Pass All is checked, so an empty field throws here anyway.
-                                AccID[i] = Convert.ToUInt32(txtAccID_P1.Text, 16);
-                                AcmID[i] = Convert.ToUInt32(txtAccMask_P1.Text, 16);
-                                break;
-                            case 1:                                
-                                Enable[i] = chkEnable_P2.Checked;
-                                ISOCRCEn[i] = chkISOCRCEn_P2.Checked;
-                                if (rdobtnCANFD_P2.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                else if (rdobtnCAN20_P2.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
-                                else if (rdobtnListen_P2.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
-                                else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P2.Text) * 1000));
-                                DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P2.Text) * 1000));
-                                ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P2.Text) * 100);
-                                DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P2.Text) * 100);                                
-                                PassAll[i] = chkPassAll_P2.Checked;
-                                if (rdobtnSTD_P2.Checked) { Format[i] = 0; }
-                                else { Format[i] = 1; }
-                                AccID[i] = Convert.ToUInt32(txtAccID_P2.Text, 16);
-                                AcmID[i] = Convert.ToUInt32(txtAccMask_P2.Text, 16);
-                                break;
-                            case 2:
-                                Enable[i] = chkEnable_P3.Checked;
-                                ISOCRCEn[i] = chkISOCRCEn_P3.Checked;
-                                if (rdobtnCANFD_P3.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                else if (rdobtnCAN20_P3.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
-                                else if (rdobtnListen_P3.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
-                                else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P3.Text) * 1000));
-                                DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P3.Text) * 1000));
-                                ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P3.Text) * 100);
-                                DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P3.Text) * 100);                                
-                                PassAll[i] = chkPassAll_P3.Checked;
-                                if (rdobtnSTD_P3.Checked) { Format[i] = 0; }
-                                else { Format[i] = 1; }
-                                AccID[i] = Convert.ToUInt32(txtAccID_P3.Text, 16);
-                                AcmID[i] = Convert.ToUInt32(txtAccMask_P3.Text, 16);
-                                break;
-                            case 3:
-                                Enable[i] = chkEnable_P4.Checked;
-                                ISOCRCEn[i] = chkISOCRCEn_P4.Checked;
-                                if (rdobtnCANFD_P4.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                else if (rdobtnCAN20_P4.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
-                                else if (rdobtnListen_P4.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
-                                else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
-                                ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P4.Text) * 1000));
-                                DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P4.Text) * 1000));
-                                ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P4.Text) * 100);
-                                DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P4.Text) * 100);                                
-                                PassAll[i] = chkPassAll_P4.Checked;
-                                if (rdobtnSTD_P4.Checked) { Format[i] = 0; }
-                                else { Format[i] = 1; }
-                                AccID[i] = Convert.ToUInt32(txtAccID_P4.Text, 16);
-                                AcmID[i] = Convert.ToUInt32(txtAccMask_P4.Text, 16);
-                                break;
-                            default:
-                                break;
+                            switch (i)
+                            {
+                                case 0:
+                                    Enable[i] = chkEnable_P1.Checked;
+                                    ISOCRCEn[i] = chkISOCRCEn_P1.Checked;
+                                    if (rdobtnCANFD_P1.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    else if (rdobtnCAN20_P1.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
+                                    else if (rdobtnListen_P1.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
+                                    else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    // The text box holds kbps with up to three decimals, and the
+                                    // driver gets bps. For example, "500.000" gives 500000 and
+                                    // "2000.000" gives 2000000. Convert.ToUInt32 rounds the float
+                                    // result, which absorbs small float error.
+                                    ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P1.Text) * 1000));
+                                    DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P1.Text) * 1000));
+                                    // The sample point is entered as a percentage with two decimals
+                                    // and sent in hundredths of a percent. For example, "80.00" gives
+                                    // 8000 and "87.5" gives 8750.
+                                    ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P1.Text) * 100);
+                                    DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P1.Text) * 100);                                
+                                    PassAll[i] = chkPassAll_P1.Checked;
+                                    // Format is 0 for standard 11-bit IDs and 1 for extended 29-bit
+                                    // IDs. frmConnect_Load reads the owner's Filter_Format with the
+                                    // same meaning.
+                                    if (rdobtnSTD_P1.Checked) { Format[i] = 0; }
+                                    else { Format[i] = 1; }
+                                    // The filter fields are parsed as hex. They are read even when
+                                    // Pass All is checked, so an empty field throws here anyway.
+                                    AccID[i] = Convert.ToUInt32(txtAccID_P1.Text, 16);
+                                    AcmID[i] = Convert.ToUInt32(txtAccMask_P1.Text, 16);
+                                    break;
+                                case 1:                                
+                                    Enable[i] = chkEnable_P2.Checked;
+                                    ISOCRCEn[i] = chkISOCRCEn_P2.Checked;
+                                    if (rdobtnCANFD_P2.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    else if (rdobtnCAN20_P2.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
+                                    else if (rdobtnListen_P2.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
+                                    else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P2.Text) * 1000));
+                                    DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P2.Text) * 1000));
+                                    ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P2.Text) * 100);
+                                    DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P2.Text) * 100);                                
+                                    PassAll[i] = chkPassAll_P2.Checked;
+                                    if (rdobtnSTD_P2.Checked) { Format[i] = 0; }
+                                    else { Format[i] = 1; }
+                                    AccID[i] = Convert.ToUInt32(txtAccID_P2.Text, 16);
+                                    AcmID[i] = Convert.ToUInt32(txtAccMask_P2.Text, 16);
+                                    break;
+                                case 2:
+                                    Enable[i] = chkEnable_P3.Checked;
+                                    ISOCRCEn[i] = chkISOCRCEn_P3.Checked;
+                                    if (rdobtnCANFD_P3.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    else if (rdobtnCAN20_P3.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
+                                    else if (rdobtnListen_P3.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
+                                    else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P3.Text) * 1000));
+                                    DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P3.Text) * 1000));
+                                    ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P3.Text) * 100);
+                                    DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P3.Text) * 100);                                
+                                    PassAll[i] = chkPassAll_P3.Checked;
+                                    if (rdobtnSTD_P3.Checked) { Format[i] = 0; }
+                                    else { Format[i] = 1; }
+                                    AccID[i] = Convert.ToUInt32(txtAccID_P3.Text, 16);
+                                    AcmID[i] = Convert.ToUInt32(txtAccMask_P3.Text, 16);
+                                    break;
+                                case 3:
+                                    Enable[i] = chkEnable_P4.Checked;
+                                    ISOCRCEn[i] = chkISOCRCEn_P4.Checked;
+                                    if (rdobtnCANFD_P4.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    else if (rdobtnCAN20_P4.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_20; }
+                                    else if (rdobtnListen_P4.Checked) { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD_LISTEN; }
+                                    else { OPMode[i] = (byte)CAN_OP_MODE.CAN_FD; }
+                                    ArbitrationBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtArbitration_P4.Text) * 1000));
+                                    DataPhaseBaudRate[i] = Convert.ToUInt32((Convert.ToSingle(txtDataPhase_P4.Text) * 1000));
+                                    ArbitrationBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtArbitrationSP_P4.Text) * 100);
+                                    DataPhaseBaudRateSP[i] = Convert.ToUInt16(Convert.ToSingle(txtDataPhaseSP_P4.Text) * 100);                                
+                                    PassAll[i] = chkPassAll_P4.Checked;
+                                    if (rdobtnSTD_P4.Checked) { Format[i] = 0; }
+                                    else { Format[i] = 1; }
+                                    AccID[i] = Convert.ToUInt32(txtAccID_P4.Text, 16);
+                                    AcmID[i] = Convert.ToUInt32(txtAccMask_P4.Text, 16);
+                                    break;
+                                default:
+                                    break;
+                            }
                         }
+                    }
+                    catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                    {
+                        strMsg = string.Format("Port {0} arbitration or data phase baudrate set error.", i + 1);
+                        strMsgHead = "Error";
+                        MessageBox.Show(strMsg, strMsgHead, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        bSetRegOK = false;
                     }
                     
                     // Driver port numbers are 1-based, so j + 1 is passed everywhere, while the
@@ -2611,8 +2628,7 @@ namespace PISO_CANFD_Utility
         }
         /// <summary>
         /// This handler is shared by every acceptance ID and mask box on all four ports. It allows
-        /// hex digits in either case, backspace, and ','. TextChanged upper-cases the text
-        /// afterwards.
+        /// hex digits in either case and backspace. TextChanged upper-cases the text afterwards.
         /// </summary>
         private void txtAccID_P1_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -2627,10 +2643,7 @@ namespace PISO_CANFD_Utility
             }
             else if (key < 48 || key > 57) // 48~57 : 0~9
             {
-                if (key != 44)   // 44 : ","
-                {
-                    e.Handled = true;
-                }
+                e.Handled = true;
             }
         }
 
@@ -2796,8 +2809,7 @@ namespace PISO_CANFD_Utility
 
         /// <summary>
         /// Clamps the ID to the largest value for the selected format, 0x7FF for standard and
-        /// 0x1FFFFFFF for extended. An empty field is left empty. A ',' accepted by the KeyPress
-        /// filter makes Convert.ToUInt32 throw here.
+        /// 0x1FFFFFFF for extended. An empty field is left empty.
         /// </summary>
         private void txtAccID_P1_TextChanged(object sender, EventArgs e)
         {
