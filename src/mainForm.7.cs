@@ -380,8 +380,8 @@ namespace PISO_CANFD_Utility
             if (Key != 8)
             {
                 // Keys that fail every accepted range are swallowed by setting Handled. The
-                // accepted ranges cover the digits 0-9, the letters A-F and a-f, and comma.
-                if ((Key > 102 || Key < 61) && (Key > 70 || Key < 65) && ((Key < 48 || Key > 57) && Key != ',')) e.Handled = true;
+                // accepted ranges cover the digits 0-9 and the letters A-F and a-f.
+                if ((Key > 102 || Key < 97) && (Key > 70 || Key < 65) && (Key < 48 || Key > 57)) e.Handled = true;
             }
         }
 
@@ -748,9 +748,9 @@ namespace PISO_CANFD_Utility
 
             if (Key != 8)
             {
-                // Same filter as the ID box, with '-' added as an extra allowed character in the
-                // payload.
-                if ((Key > 102 || Key < 61) && (Key > 70 || Key < 65) && ((Key < 48 || Key > 57) && Key != ',' && Key != '-')) e.Handled = true;
+                // The hex digits of the ID box, with ',' and '-' added as extra allowed characters
+                // in the payload.
+                if ((Key > 102 || Key < 97) && (Key > 70 || Key < 65) && ((Key < 48 || Key > 57) && Key != ',' && Key != '-')) e.Handled = true;
             }
         }
 
