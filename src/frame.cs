@@ -35,13 +35,16 @@ namespace PISO_CANFD_Utility
         }
 
         /// <summary>
-        /// Filter ranges hold only strings and uints, so a shallow copy is independent of the
-        /// source.
+        /// The clone gets its own DATA array, so a later write to one frame's bytes does not change
+        /// the other's.
         /// </summary>
         public object Clone()
         {
-            // Shallow copy: the clone shares the DATA array and the Stopwatch with the original.
-            return this.MemberwiseClone();
+            // The clone shares the Stopwatch with the original, so a row moved while sending keeps
+            // its period.
+            CANTxFrame Copy = (CANTxFrame)this.MemberwiseClone();
+            Copy.DATA = (byte[])DATA.Clone();
+            return Copy;
         }
     }
 

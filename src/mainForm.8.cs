@@ -352,6 +352,9 @@ namespace PISO_CANFD_Utility
 		{
 			byte CH = 0; //start 0
 			int i = CANTxDGV_SelectedRowNo[CH];
+			// The row as it was, put back if any field fails to parse, so the frame never keeps
+			// half of an edit.
+			CANTxFrame OldFrame = (i >= 0) ? (CANTxFrame)CANTxFrame[CH, i].Clone() : null;
 			try
 			{
 				// A selection of -1 means no row is chosen, and nothing is changed.
@@ -417,6 +420,7 @@ namespace PISO_CANFD_Utility
 			}
 			catch(Exception Err) 
 			{
+				if(OldFrame != null) CANTxFrame[CH, i] = OldFrame;
 				MessageBox.Show(Err.Message, "Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -426,6 +430,7 @@ namespace PISO_CANFD_Utility
 		{
 			byte CH = 1; //start 0
 			int i = CANTxDGV_SelectedRowNo[CH];
+			CANTxFrame OldFrame = (i >= 0) ? (CANTxFrame)CANTxFrame[CH, i].Clone() : null;
 			try
 			{
 				// A selection of -1 means no row is chosen, and nothing is changed.
@@ -487,6 +492,7 @@ namespace PISO_CANFD_Utility
 			}
 			catch(Exception Err) 
 			{
+				if(OldFrame != null) CANTxFrame[CH, i] = OldFrame;
 				MessageBox.Show(Err.Message, "Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -496,6 +502,7 @@ namespace PISO_CANFD_Utility
 		{
 			byte CH = 2; //start 0
 			int i = CANTxDGV_SelectedRowNo[CH];
+			CANTxFrame OldFrame = (i >= 0) ? (CANTxFrame)CANTxFrame[CH, i].Clone() : null;
 			try
 			{
 				// A selection of -1 means no row is chosen, and nothing is changed.
@@ -559,6 +566,7 @@ namespace PISO_CANFD_Utility
 			}
 			catch(Exception Err) 
 			{
+				if(OldFrame != null) CANTxFrame[CH, i] = OldFrame;
 				MessageBox.Show(Err.Message, "Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -568,6 +576,7 @@ namespace PISO_CANFD_Utility
 		{
 			byte CH = 3; //start 0
 			int i = CANTxDGV_SelectedRowNo[CH];
+			CANTxFrame OldFrame = (i >= 0) ? (CANTxFrame)CANTxFrame[CH, i].Clone() : null;
 			try
 			{
 				// A selection of -1 means no row is chosen, and nothing is changed.
@@ -631,6 +640,7 @@ namespace PISO_CANFD_Utility
 			}
 			catch(Exception Err) 
 			{
+				if(OldFrame != null) CANTxFrame[CH, i] = OldFrame;
 				MessageBox.Show(Err.Message, "Error",
 					MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -705,8 +715,10 @@ namespace PISO_CANFD_Utility
 				}
 
 				// After the shift the last grid row is a duplicate, so the count drops first and
-				// that index is the row removed.
+				// that index is the row removed. Its frame still shares a Stopwatch with its clone
+				// one slot up, so the freed slot gets a fresh frame for the next Add.
 				CANTxDGV_RowNo[CH]--;
+				CANTxFrame[CH, CANTxDGV_RowNo[CH]] = new CANTxFrame();
 				dgvSendMsg_P1.Rows.RemoveAt((int)(CANTxDGV_RowNo[CH]));
 				// If the deleted row was the last one, the selection steps back to the new last
 				// row. When no rows are left it becomes -1, which turns Modify and Delete into

@@ -76,8 +76,10 @@ namespace PISO_CANFD_Utility
                 }
 
                 // The count drops only after the shift, because the loop bound uses the old count
-                // to reach the last row.
+                // to reach the last row. The freed slot gets a fresh frame, since the old last
+                // frame still shares its Stopwatch with its clone one slot up.
                 CANTxDGV_RowNo[Port]--;
+                CANTxFrame[Port, CANTxDGV_RowNo[Port]] = new CANTxFrame();
 
                 // The new count is the index of the old last grid row, which is now a duplicate
                 // and is removed. Example: count 5 becomes 4 and grid row 4 is removed.
@@ -152,6 +154,7 @@ namespace PISO_CANFD_Utility
                 }
 
                 CANTxDGV_RowNo[Port]--;
+                CANTxFrame[Port, CANTxDGV_RowNo[Port]] = new CANTxFrame();
 
                 dgvSendMsg_P3.Rows.RemoveAt((Int32)CANTxDGV_RowNo[Port]);
 
@@ -220,6 +223,7 @@ namespace PISO_CANFD_Utility
                 }
 
                 CANTxDGV_RowNo[Port]--;
+                CANTxFrame[Port, CANTxDGV_RowNo[Port]] = new CANTxFrame();
 
                 dgvSendMsg_P4.Rows.RemoveAt((Int32)CANTxDGV_RowNo[Port]);
 
