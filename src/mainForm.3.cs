@@ -86,8 +86,9 @@ namespace PISO_CANFD_Utility
                                 dgvSendMsg_P1.VirtualMode = true;
                                 // In virtual mode the grid holds no values. It asks this handler
                                 // for each cell it draws, so the handler must be attached for the
-                                // grid to show anything. Every call on this path adds one more
-                                // subscription.
+                                // grid to show anything. An earlier subscription is detached
+                                // first, so every call leaves exactly one.
+                                dgvSendMsg_P1.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvTxCAN1_CellValueNeeded);
                                 dgvSendMsg_P1.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvTxCAN1_CellValueNeeded);
                             }
                             else
@@ -169,8 +170,9 @@ namespace PISO_CANFD_Utility
                             if (RealTimeMode == false)
                             {
                                 dgvSendMsg_P2.VirtualMode = true;
-                                // Each call on this path adds one more subscription to the port 2
-                                // handler.
+                                // An earlier subscription to the port 2 handler is detached
+                                // first, so every call leaves exactly one.
+                                dgvSendMsg_P2.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvTxCAN2_CellValueNeeded);
                                 dgvSendMsg_P2.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvTxCAN2_CellValueNeeded);
                             }
                             else
@@ -240,8 +242,9 @@ namespace PISO_CANFD_Utility
                             if (RealTimeMode == false)
                             {
                                 dgvSendMsg_P3.VirtualMode = true;
-                                // Each call on this path adds one more subscription to the port 3
-                                // handler.
+                                // An earlier subscription to the port 3 handler is detached
+                                // first, so every call leaves exactly one.
+                                dgvSendMsg_P3.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvTxCAN3_CellValueNeeded);
                                 dgvSendMsg_P3.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvTxCAN3_CellValueNeeded);
                             }
                             else
@@ -309,8 +312,9 @@ namespace PISO_CANFD_Utility
                             if (RealTimeMode == false)
                             {
                                 dgvSendMsg_P4.VirtualMode = true;
-                                // Each call on this path adds one more subscription to the port 4
-                                // handler.
+                                // An earlier subscription to the port 4 handler is detached
+                                // first, so every call leaves exactly one.
+                                dgvSendMsg_P4.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvTxCAN4_CellValueNeeded);
                                 dgvSendMsg_P4.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvTxCAN4_CellValueNeeded);
                             }
                             else
@@ -421,9 +425,10 @@ namespace PISO_CANFD_Utility
                             if (RealTimeMode == true)
                             {
                                 dgvRecvMsg_P1.VirtualMode = true;
-                                // Each call on this path adds one more subscription. RowCount is
-                                // set after the handler is attached, so the rows it creates can
-                                // already ask for their values.
+                                // An earlier subscription is detached first, so every call leaves
+                                // exactly one. RowCount is set after the handler is attached, so
+                                // the rows it creates can already ask for their values.
+                                dgvRecvMsg_P1.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvRxCAN1_CellValueNeeded);
                                 dgvRecvMsg_P1.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvRxCAN1_CellValueNeeded);
                                 // In virtual mode RowCount only sets how many rows the grid
                                 // reports. Values are fetched just for the cells being drawn, so
@@ -543,8 +548,9 @@ namespace PISO_CANFD_Utility
                             if (RealTimeMode == true)
                             {
                                 dgvRecvMsg_P2.VirtualMode = true;
-                                // Each call on this path adds one more subscription to the port 2
-                                // handler.
+                                // An earlier subscription to the port 2 handler is detached
+                                // first, so every call leaves exactly one.
+                                dgvRecvMsg_P2.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvRxCAN2_CellValueNeeded);
                                 dgvRecvMsg_P2.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvRxCAN2_CellValueNeeded);
                                 // 100000 virtual rows in scroll mode, 50 otherwise. The 50 matches
                                 // the receive-frame slots.
@@ -652,8 +658,9 @@ namespace PISO_CANFD_Utility
                             if (RealTimeMode == true)
                             {
                                 dgvRecvMsg_P3.VirtualMode = true;
-                                // Each call on this path adds one more subscription to the port 3
-                                // handler.
+                                // An earlier subscription to the port 3 handler is detached
+                                // first, so every call leaves exactly one.
+                                dgvRecvMsg_P3.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvRxCAN3_CellValueNeeded);
                                 dgvRecvMsg_P3.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvRxCAN3_CellValueNeeded);
                                 // 100000 virtual rows in scroll mode, 50 otherwise. The 50 matches
                                 // the receive-frame slots.
@@ -761,8 +768,9 @@ namespace PISO_CANFD_Utility
                             if (RealTimeMode == true)
                             {
                                 dgvRecvMsg_P4.VirtualMode = true;
-                                // Each call on this path adds one more subscription to the port 4
-                                // handler.
+                                // An earlier subscription to the port 4 handler is detached
+                                // first, so every call leaves exactly one.
+                                dgvRecvMsg_P4.CellValueNeeded -= new DataGridViewCellValueEventHandler(dgvRxCAN4_CellValueNeeded);
                                 dgvRecvMsg_P4.CellValueNeeded += new DataGridViewCellValueEventHandler(dgvRxCAN4_CellValueNeeded);
                                 // 100000 virtual rows in scroll mode, 50 otherwise. The 50 matches
                                 // the receive-frame slots.
