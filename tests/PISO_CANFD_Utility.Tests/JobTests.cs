@@ -42,6 +42,16 @@ namespace PISO_CANFD_Utility.Tests
                 Assert.False(ui.Do(() => dlg.IsDisposed || !dlg.Visible));
                 Assert.False(ui.Do(() => ui.Main.SelectedCardOpen));
 
+                // A sample point that does not fit is refused the same way, and a comma is not
+                // taken into an acceptance ID.
+                ui.Do(() => { Ui.Get<TextBox>(dlg, "txtArbitration_P1").Text = "500.000"; Ui.Get<TextBox>(dlg, "txtArbitrationSP_P1").Text = "700"; });
+                ui.Post(() => Ui.Get<Button>(dlg, "btnActive").PerformClick());
+                Assert.Equal("Port 1 arbitration or data phase baudrate set error.", ui.AnswerMessageBox());
+                Assert.False(ui.Do(() => dlg.IsDisposed || !dlg.Visible));
+                KeyPressEventArgs comma = new KeyPressEventArgs(',');
+                ui.Do(() => Ui.Call(dlg, "txtAccID_P1_KeyPress", Ui.Get<TextBox>(dlg, "txtAccID_P1"), comma));
+                Assert.True(comma.Handled);
+
                 ui.Do(() => Ui.Get<Button>(dlg, "btnCancel").PerformClick());
                 Assert.True(Ui.WaitUntil(() => ui.Do(() => Application.OpenForms.Count == 1)));
                 Assert.False(ui.Do(() => ui.Main.SelectedCardOpen));
@@ -97,12 +107,27 @@ namespace PISO_CANFD_Utility.Tests
                 ui.Click("btnSendMsg_P1_Modify");
                 Assert.Equal("4AB", ui.TxRows(1)[1][2]);
 
+                // A Modify that fails on the timer leaves the whole frame as it was.
+                ui.Type("txtSendMsg_P1_ID", "555");
+                ui.Type("txtSendMsg_P1_Timer", "1.2.3");
+                ui.Post(() => ui.C<Button>("btnSendMsg_P1_Modify").PerformClick());
+                ui.AnswerMessageBox();
+                ui.ClickSendRow(1, 1);
+                Assert.Equal("4AB", ui.Text("txtSendMsg_P1_ID"));
+
                 ui.ClickSendRow(1, 0);
                 ui.Click("btnSendMsg_P1_Delete");
                 string[][] rows = ui.TxRows(1);
                 Assert.Equal(new[] { "0", "4AB", "0A-0B" }, new[] { rows[0][0], rows[0][2], rows[0][5] });
                 Assert.Equal(new[] { "1", "789" }, new[] { rows[1][0], rows[1][2] });
                 Assert.Equal(2, rows.Length);
+
+                // A row added after the delete does not change the bytes of the row that moved up.
+                ui.AddFrame(1, "7AB", "55");
+                ui.ClickSendRow(1, 1);
+                ui.Click("btnSendMsg_P1_Send");
+                ui.WaitRxRows(2, 1);
+                Assert.Equal(new object[] { "789", "11-22-33-44-55-66-77-88" }, new[] { ui.RxRows(2)[0][2], ui.RxRows(2)[0][5] });
 
                 ui.Click("btnSendMsg_P1_DelTable");
                 Assert.Empty(ui.TxRows(1));
@@ -323,7 +348,12 @@ namespace PISO_CANFD_Utility.Tests
         {
             using (Ui ui = new Ui())
             {
-                ui.Connect();
+                ui.Connect(dlg =>
+                {
+                    Ui.Get<CheckBox>(dlg, "chkPassAll_P3").Checked = false;
+                    Ui.Get<RadioButton>(dlg, "rdobtnEXT_P3").Checked = true;
+                    Ui.Get<TextBox>(dlg, "txtAccID_P3").Text = "1ABCDE00";
+                });
                 ui.Do(() => ui.C<ToolStripMenuItem>("tspDisconnect").PerformClick());
                 Assert.False(ui.Do(() => ui.Main.SelectedCardOpen));
                 Assert.True(ui.C<ToolStripMenuItem>("tspConnect").Enabled);
@@ -331,6 +361,8 @@ namespace PISO_CANFD_Utility.Tests
                 Assert.NotEqual(0, pisocanfd_net.PISOCANFD.CANFD_InstallIrq(0));
 
                 ui.Post(() => ui.C<ToolStripMenuItem>("tspConnect").PerformClick());
+                Form again = ui.Dialog("frmConnect");
+                Assert.Equal("1ABCDE00", ui.Do(() => Ui.Get<TextBox>(again, "txtAccID_P3").Text));
                 ui.Connect();
                 Assert.True(ui.C<ToolStripMenuItem>("tspDisconnect").Enabled);
                 Ui.BusSend(1, 0x42);

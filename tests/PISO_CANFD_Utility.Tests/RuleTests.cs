@@ -23,6 +23,13 @@ namespace PISO_CANFD_Utility.Tests
 
                 ui.Type("txtSendMsg_P1_ID", "800");
                 Assert.Equal("7FF", ui.Text("txtSendMsg_P1_ID"));
+                Func<char, bool> refused = key =>
+                {
+                    KeyPressEventArgs press = new KeyPressEventArgs(key);
+                    ui.Do(() => Ui.Call(ui.Main, "txtSendMsg_P1_ID_KeyPress", id, press));
+                    return press.Handled;
+                };
+                Assert.Equal(new[] { false, false, true, true, true }, new[] { 'a', 'F', 'G', 'g', ',' }.Select(refused).ToArray());
                 ui.Type("txtSendMsg_P1_ID", "1a");
                 leave();
                 Assert.Equal("01A", ui.Text("txtSendMsg_P1_ID"));
