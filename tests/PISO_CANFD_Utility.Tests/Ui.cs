@@ -156,6 +156,14 @@ namespace PISO_CANFD_Utility.Tests
             Thread[] rx = Do(() => Get<Thread[]>(Main, "Thread_Rx_RTimeDataToDGV"));
             Assert.True(WaitUntil(() => Do(() => Enumerable.Range(0, Main.SelectedCardPortNo).All(i => !Main.PortEnable[i]
                 || (rx[i] != null && rx[i].IsAlive && !Get<bool[]>(Main, "ThreadFlag_Rx_ClearDGV")[i]))), 60000), "receive threads did not start");
+            // Under Mono a control's InvokeRequired stays false until its handle exists, so the
+            // receive threads would fill the tables of never-shown tabs directly. Showing each
+            // port's tab once, as a user looking round does, creates those handles.
+            Do(() =>
+            {
+                TabControl tabs = Get<TabControl>(Main, "tabCtl_CANPort");
+                for (int i = tabs.TabCount - 1; i >= 0; i--) tabs.SelectedIndex = i;
+            });
         }
 
         /// <summary>
