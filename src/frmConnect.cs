@@ -2307,17 +2307,17 @@ namespace PISO_CANFD_Utility
 
                 // The arrays are sized for the maximum of four ports. On a 2-port card, entries 2
                 // and 3 keep these defaults and are never sent to the driver or copied back.
-                bool[] Enable = new bool[4] { true,true,true,true };
-                bool[] ISOCRCEn = new bool[4] { true, true, true, true };
-                byte[] OPMode = new byte[4] { 0, 0, 0, 0 };
-                uint[] ArbitrationBaudRate = new uint[4];
-                uint[] DataPhaseBaudRate = new uint[4];
-                UInt16[] ArbitrationBaudRateSP = new UInt16[4];
-                UInt16[] DataPhaseBaudRateSP = new UInt16[4];
-                bool[] PassAll = new bool[4]{ true, true, true, true };
-                byte[] Format = new byte[4] { 0, 0, 0, 0 };
-                uint[] AccID = new uint[4];
-                uint[] AcmID = new uint[4];
+                bool[] Enable = new bool[MaxSupp_PortNo] { true,true,true,true };
+                bool[] ISOCRCEn = new bool[MaxSupp_PortNo] { true, true, true, true };
+                byte[] OPMode = new byte[MaxSupp_PortNo] { 0, 0, 0, 0 };
+                uint[] ArbitrationBaudRate = new uint[MaxSupp_PortNo];
+                uint[] DataPhaseBaudRate = new uint[MaxSupp_PortNo];
+                UInt16[] ArbitrationBaudRateSP = new UInt16[MaxSupp_PortNo];
+                UInt16[] DataPhaseBaudRateSP = new UInt16[MaxSupp_PortNo];
+                bool[] PassAll = new bool[MaxSupp_PortNo]{ true, true, true, true };
+                byte[] Format = new byte[MaxSupp_PortNo] { 0, 0, 0, 0 };
+                uint[] AccID = new uint[MaxSupp_PortNo];
+                uint[] AcmID = new uint[MaxSupp_PortNo];
                 bool bSetRegOK = true;
                 byte i = 0;
                 byte j;

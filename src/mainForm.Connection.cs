@@ -52,7 +52,7 @@ namespace PISO_CANFD_Utility
                 TimeCounter.Reset(); TimeCounter.Start();
                 while (true)
                 {
-                    if (CANPort <= 4)
+                    if (CANPort <= MaxSupp_PortNo)
                     {
                         // Flags set from the UI are copied once per pass so one batch of frames
                         // sees a consistent pause, scroll and clear state.
@@ -89,7 +89,7 @@ namespace PISO_CANFD_Utility
                                     // Once the grid would go past DGVDisplayMaxRowCount it is
                                     // cleared and memory is compacted, so a long capture does not
                                     // keep growing the grid.
-                                    if ((CANRxDGV_RowNo[CANPort - 1] + 1) > PISO_CANFD_Utility.mainForm.DGVDisplayMaxRowCount)
+                                    if ((CANRxDGV_RowNo[CANPort - 1] + 1) > DGVDisplayMaxRowCount)
                                     {
                                         SetCANRxGrid_ClearRow(CANPort);
                                         CompressMemory();
@@ -154,7 +154,7 @@ namespace PISO_CANFD_Utility
                                             // At 200 MB (209715200 bytes) the log rolls over to a
                                             // new file named by port and the current time, and the
                                             // row index restarts at 0.
-                                            if (twDevice[CANPort - 1].BaseStream.Length >= 200 * 1024 * 1024)
+                                            if (twDevice[CANPort - 1].BaseStream.Length >= MaxRecordFileSize)
                                             {
                                                 twDevice[CANPort - 1].Close();
                                                 twDevice[CANPort - 1] = null;
@@ -214,7 +214,7 @@ namespace PISO_CANFD_Utility
                 TimeCounter.Reset(); TimeCounter.Start();
                 while (true)
                 {
-                    if (CANPort <= 4)
+                    if (CANPort <= MaxSupp_PortNo)
                     {
                         ThreadFlag_Rx_RxPause_Temp = ThreadFlag_Rx_RxPause[CANPort - 1];
                         InvalidRead = ThreadFlag_Rx_ClearDGV[CANPort - 1];
@@ -260,9 +260,9 @@ namespace PISO_CANFD_Utility
                                         NowTimeNo = 0;
                                         // The slot scan is limited to index 49, so frames with a
                                         // 51st or later ID match no slot and are not shown.
-                                        if (CANRxDGV_RowNo_Temp >= 50)
+                                        if (CANRxDGV_RowNo_Temp >= MaxSuppCANRxCmdNum)
                                         {
-                                            CANRxDGV_RowNo_Temp = 49;
+                                            CANRxDGV_RowNo_Temp = MaxSuppCANRxCmdNum - 1;
                                         }
                                         // The scan stops at the first empty slot, so slots have to
                                         // be filled from index 0 without gaps; a clear resets all
@@ -373,7 +373,7 @@ namespace PISO_CANFD_Utility
                         {
                             SetCANRxGrid_ClearRow(CANPort);
                             ThreadFlag_Rx_ClearDGV[CANPort - 1] = false;
-                            for (uShort_Temp1 = 0; uShort_Temp1 < 50; uShort_Temp1++)
+                            for (uShort_Temp1 = 0; uShort_Temp1 < MaxSuppCANRxCmdNum; uShort_Temp1++)
                             {
                                 CANRxFrame[CANPort - 1, uShort_Temp1] = new CANRxFrame();
                             }
@@ -400,14 +400,13 @@ namespace PISO_CANFD_Utility
 
             while (true)
             {
-                if (CANPort <= 4)
+                if (CANPort <= MaxSupp_PortNo)
                 {
                     // Only the first CANTxDGV_RowNo rows are scanned, so queued frames beyond that
                     // count are never sent.
                     for (int i = 0; i < CANTxDGV_RowNo[CANPort - 1]; i++)
                     {
-                        byte Status_Temp = CANTxFrame[CANPort - 1, i].Status;
-                        if (Status_Temp == 1)
+                        if (CANTxFrame[CANPort - 1, i].Status == (byte)CANTxStatus.Sending)
                         {
                             if (CANTxFrame[CANPort - 1, i].Timer == 0)
                             {
@@ -421,7 +420,7 @@ namespace PISO_CANFD_Utility
                                 }
                                 // A one-shot frame is taken out of the queue whether or not the
                                 // send succeeded; only successful sends are counted.
-                                CANTxFrame[CANPort - 1, i].Status = 0;
+                                CANTxFrame[CANPort - 1, i].Status = (byte)CANTxStatus.NONE;
                                 empty = true;
                             }
                             else
@@ -525,14 +524,14 @@ namespace PISO_CANFD_Utility
                 }
                 // All four port slots are set up even on a 2-port card, so PortEnable has to be
                 // false for any port the card does not have.
-                for (i = 0; i < 4; i++)  //Max 4 Port On One Board
+                for (i = 0; i < MaxSupp_PortNo; i++)  //Max 4 Port On One Board
                 {
                     switch (i)
                     {
                         case 0:
                             if (PortEnable[i])
                             {
-                                if (OperationMode[i] == 2)  //ListenOnly mode
+                                if (OperationMode[i] == (byte)CAN_OP_MODE.CAN_FD_LISTEN)  //ListenOnly mode
                                 {
                                     grpSendMsg_P1.Visible = false;
                                 }
@@ -598,7 +597,7 @@ namespace PISO_CANFD_Utility
                         case 1:
                             if (PortEnable[i])
                             {
-                                if (OperationMode[i] == 2)  //ListenOnly mode
+                                if (OperationMode[i] == (byte)CAN_OP_MODE.CAN_FD_LISTEN)  //ListenOnly mode
                                 {
                                     grpSendMsg_P2.Visible = false;
                                 }
@@ -651,7 +650,7 @@ namespace PISO_CANFD_Utility
                         case 2:
                             if (PortEnable[i])
                             {
-                                if (OperationMode[i] == 2)  //ListenOnly mode
+                                if (OperationMode[i] == (byte)CAN_OP_MODE.CAN_FD_LISTEN)  //ListenOnly mode
                                 {
                                     grpSendMsg_P3.Visible = false;
                                 }
@@ -704,7 +703,7 @@ namespace PISO_CANFD_Utility
                         case 3:
                             if (PortEnable[i])
                             {
-                                if (OperationMode[i] == 2)  //ListenOnly mode
+                                if (OperationMode[i] == (byte)CAN_OP_MODE.CAN_FD_LISTEN)  //ListenOnly mode
                                 {
                                     grpSendMsg_P4.Visible = false;
                                 }
@@ -790,7 +789,7 @@ namespace PISO_CANFD_Utility
         private void tspDisconnect_Click(object sender, EventArgs e)
         {
             byte i = 0;
-            for (i = 0; i <= 3; i++)
+            for (i = 0; i < MaxSupp_PortNo; i++)
             {
                 try
                 {

@@ -118,7 +118,7 @@ namespace PISO_CANFD_Utility
 
                             // Twenty fresh send-frame slots for this port, index 0 to 19. Any
                             // frame data held from before is replaced.
-                            for (int iIndex = 0; iIndex < 20; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANTxCmdNum; iIndex++)
                                 CANTxFrame[0, iIndex] = new CANTxFrame();
                         }
                         break;
@@ -194,7 +194,7 @@ namespace PISO_CANFD_Utility
                             DataTable_CANTxDGV[1].Columns.Add("Status", System.Type.GetType("System.String"));
 
                             // Twenty send-frame slots for port 2.
-                            for (int iIndex = 0; iIndex < 20; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANTxCmdNum; iIndex++)
                                 CANTxFrame[1, iIndex] = new CANTxFrame();
                         }
                         break;
@@ -266,7 +266,7 @@ namespace PISO_CANFD_Utility
                             DataTable_CANTxDGV[2].Columns.Add("Status", System.Type.GetType("System.String"));
 
                             // Twenty send-frame slots for port 3.
-                            for (int iIndex = 0; iIndex < 20; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANTxCmdNum; iIndex++)
                                 CANTxFrame[2, iIndex] = new CANTxFrame();
                         }
                         break;
@@ -336,7 +336,7 @@ namespace PISO_CANFD_Utility
                             DataTable_CANTxDGV[3].Columns.Add("Status", System.Type.GetType("System.String"));
 
                             // Twenty send-frame slots for port 4.
-                            for (int iIndex = 0; iIndex < 20; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANTxCmdNum; iIndex++)
                                 CANTxFrame[3, iIndex] = new CANTxFrame();
                         }
                         break;
@@ -437,12 +437,12 @@ namespace PISO_CANFD_Utility
                                 if (ScrollMode == true)
                                 {
                                     //因為是用ScrollBar的方式看資料，因此分配數量比較大
-                                    dgvRecvMsg_P1.RowCount = 100000;
+                                    dgvRecvMsg_P1.RowCount = (int)DGVDisplayMaxRowCount;
                                 }
                                 else
                                 {
                                     //因為是用指穩的方式看收到的資料，因此分配數量比較少
-                                    dgvRecvMsg_P1.RowCount = 50;
+                                    dgvRecvMsg_P1.RowCount = MaxSuppCANRxCmdNum;
                                 }
                             }
                             else
@@ -486,7 +486,7 @@ namespace PISO_CANFD_Utility
 
                             // Fifty fresh receive-frame slots for this port, index 0 to 49. This
                             // is the same as the 50 rows used outside scroll mode.
-                            for (int iIndex = 0; iIndex < 50; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANRxCmdNum; iIndex++)
                                 CANRxFrame[0, iIndex] = new CANRxFrame();
                         }
                         break;
@@ -557,12 +557,12 @@ namespace PISO_CANFD_Utility
                                 if (ScrollMode == true)
                                 {
                                     //因為是用ScrollBar的方式看資料，因此分配數量比較大
-                                    dgvRecvMsg_P2.RowCount = 100000;
+                                    dgvRecvMsg_P2.RowCount = (int)DGVDisplayMaxRowCount;
                                 }
                                 else
                                 {
                                     //因為是用指穩的方式看收到的資料，因此分配數量比較少
-                                    dgvRecvMsg_P2.RowCount = 50;
+                                    dgvRecvMsg_P2.RowCount = MaxSuppCANRxCmdNum;
                                 }
                             }
                             else
@@ -597,7 +597,7 @@ namespace PISO_CANFD_Utility
                             }
 
                             // Fifty receive-frame slots for port 2.
-                            for (int iIndex = 0; iIndex < 50; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANRxCmdNum; iIndex++)
                                 CANRxFrame[1, iIndex] = new CANRxFrame();
                         }
                         break;
@@ -667,12 +667,12 @@ namespace PISO_CANFD_Utility
                                 if (ScrollMode == true)
                                 {
                                     //因為是用ScrollBar的方式看資料，因此分配數量比較大
-                                    dgvRecvMsg_P3.RowCount = 100000;
+                                    dgvRecvMsg_P3.RowCount = (int)DGVDisplayMaxRowCount;
                                 }
                                 else
                                 {
                                     //因為是用指穩的方式看收到的資料，因此分配數量比較少
-                                    dgvRecvMsg_P3.RowCount = 50;
+                                    dgvRecvMsg_P3.RowCount = MaxSuppCANRxCmdNum;
                                 }
                             }
                             else
@@ -707,7 +707,7 @@ namespace PISO_CANFD_Utility
                             }
 
                             // Fifty receive-frame slots for port 3.
-                            for (int iIndex = 0; iIndex < 50; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANRxCmdNum; iIndex++)
                                 CANRxFrame[2, iIndex] = new CANRxFrame();
                         }
                         break;
@@ -777,12 +777,12 @@ namespace PISO_CANFD_Utility
                                 if (ScrollMode == true)
                                 {
                                     //因為是用ScrollBar的方式看資料，因此分配數量比較大
-                                    dgvRecvMsg_P4.RowCount = 100000;
+                                    dgvRecvMsg_P4.RowCount = (int)DGVDisplayMaxRowCount;
                                 }
                                 else
                                 {
                                     //因為是用指穩的方式看收到的資料，因此分配數量比較少
-                                    dgvRecvMsg_P4.RowCount = 50;
+                                    dgvRecvMsg_P4.RowCount = MaxSuppCANRxCmdNum;
                                 }
                             }
                             else
@@ -817,7 +817,7 @@ namespace PISO_CANFD_Utility
                             }
 
                             // Fifty receive-frame slots for port 4.
-                            for (int iIndex = 0; iIndex < 50; iIndex++)
+                            for (int iIndex = 0; iIndex < MaxSuppCANRxCmdNum; iIndex++)
                                 CANRxFrame[3, iIndex] = new CANRxFrame();
                         }
                         break;

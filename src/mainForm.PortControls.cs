@@ -833,10 +833,10 @@ namespace PISO_CANFD_Utility
             // text unchanged.
             switch (CANTxFrame[PortNo, SelectedRowNo].Status)
             {
-                case 0:
+                case (byte)CANTxStatus.NONE:
                     SetCANTx_SendBtnText((byte)(PortNo + 1), "Send");
                     break;
-                case 1:
+                case (byte)CANTxStatus.Sending:
                     SetCANTx_SendBtnText((byte)(PortNo + 1), "Pause");
                     break;
             }
@@ -888,10 +888,10 @@ namespace PISO_CANFD_Utility
 
             switch (CANTxFrame[PortNo, SelectedRowNo].Status)
             {
-                case 0:
+                case (byte)CANTxStatus.NONE:
                     SetCANTx_SendBtnText((byte)(PortNo + 1), "Send");
                     break;
-                case 1:
+                case (byte)CANTxStatus.Sending:
                     SetCANTx_SendBtnText((byte)(PortNo + 1), "Pause");
                     break;
             }

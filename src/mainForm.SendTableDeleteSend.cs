@@ -57,11 +57,11 @@ namespace PISO_CANFD_Utility
                     // Only status 1 shows as Sending; 0 and any unknown value show as NONE.
                     switch (CANTxFrame[Port, i].Status)
                     {
-                        case 0:
+                        case (byte)CANTxStatus.NONE:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             break;
 
-                        case 1:
+                        case (byte)CANTxStatus.Sending:
                             tempStatus = Convert.ToString(CANTxStatus.Sending);
                             break;
 
@@ -137,11 +137,11 @@ namespace PISO_CANFD_Utility
 
                     switch (CANTxFrame[Port, i].Status)
                     {
-                        case 0:
+                        case (byte)CANTxStatus.NONE:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             break;
 
-                        case 1:
+                        case (byte)CANTxStatus.Sending:
                             tempStatus = Convert.ToString(CANTxStatus.Sending);
                             break;
 
@@ -206,11 +206,11 @@ namespace PISO_CANFD_Utility
 
                     switch (CANTxFrame[Port, i].Status)
                     {
-                        case 0:
+                        case (byte)CANTxStatus.NONE:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             break;
 
-                        case 1:
+                        case (byte)CANTxStatus.Sending:
                             tempStatus = Convert.ToString(CANTxStatus.Sending);
                             break;
 
@@ -248,7 +248,7 @@ namespace PISO_CANFD_Utility
         private void btnSendMsg_P1_DelTable_Click(object sender, EventArgs e)
         {
             // 20 is the fixed number of transmit slots per port in the frame array.
-            for (Int32 i = 0; i < 20; i++)
+            for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
                 CANTxFrame[0, i] = null;
                 CANTxFrame[0, i] = new CANTxFrame();
@@ -268,7 +268,7 @@ namespace PISO_CANFD_Utility
         /// </summary>
         private void btnSendMsg_P2_DelTable_Click(object sender, EventArgs e)
         {
-            for (Int32 i = 0; i < 20; i++)
+            for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
                 CANTxFrame[1, i] = null;
                 CANTxFrame[1, i] = new CANTxFrame();
@@ -287,7 +287,7 @@ namespace PISO_CANFD_Utility
         /// </summary>
         private void btnSendMsg_P3_DelTable_Click(object sender, EventArgs e)
         {
-            for (Int32 i = 0; i < 20; i++)
+            for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
                 CANTxFrame[2, i] = null;
                 CANTxFrame[2, i] = new CANTxFrame();
@@ -306,7 +306,7 @@ namespace PISO_CANFD_Utility
         /// </summary>
         private void btnSendMsg_P4_DelTable_Click(object sender, EventArgs e)
         {
-            for (Int32 i = 0; i < 20; i++)
+            for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
                 CANTxFrame[3, i] = null;
                 CANTxFrame[3, i] = new CANTxFrame();
@@ -340,26 +340,26 @@ namespace PISO_CANFD_Utility
                 {
                     switch (CANTxFrame[Port, RowNo].Status)
                     {
-                        case 0:
+                        case (byte)CANTxStatus.NONE:
                             tempStatus = Convert.ToString(CANTxStatus.Sending);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Pause");
-                            CANTxFrame[Port, RowNo].Status = 1;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                             // The stopwatch restarts at each start so the first period counts from
                             // this click.
                             CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                             CANTxFrame[Port, RowNo].elapsedWatch.Start();
                             break;
 
-                        case 1:
+                        case (byte)CANTxStatus.Sending:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
 
                         default:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
                     }
                 }
@@ -370,7 +370,7 @@ namespace PISO_CANFD_Utility
                     // keeps Send.
                     tempStatus = Convert.ToString(CANTxStatus.NONE);
                     SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                    CANTxFrame[Port, RowNo].Status = 1;
+                    CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                     CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                     CANTxFrame[Port, RowNo].elapsedWatch.Start();
                 }
@@ -408,24 +408,24 @@ namespace PISO_CANFD_Utility
                 {
                     switch (CANTxFrame[Port, RowNo].Status)
                     {
-                        case 0:
+                        case (byte)CANTxStatus.NONE:
                             tempStatus = Convert.ToString(CANTxStatus.Sending);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Pause");
-                            CANTxFrame[Port, RowNo].Status = 1;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                             CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                             CANTxFrame[Port, RowNo].elapsedWatch.Start();
                             break;
 
-                        case 1:
+                        case (byte)CANTxStatus.Sending:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
 
                         default:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
                     }
                 }
@@ -433,7 +433,7 @@ namespace PISO_CANFD_Utility
                 {
                     tempStatus = Convert.ToString(CANTxStatus.NONE);
                     SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                    CANTxFrame[Port, RowNo].Status = 1;
+                    CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                     CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                     CANTxFrame[Port, RowNo].elapsedWatch.Start();
                 }
@@ -468,24 +468,24 @@ namespace PISO_CANFD_Utility
                 {
                     switch (CANTxFrame[Port, RowNo].Status)
                     {
-                        case 0:
+                        case (byte)CANTxStatus.NONE:
                             tempStatus = Convert.ToString(CANTxStatus.Sending);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Pause");
-                            CANTxFrame[Port, RowNo].Status = 1;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                             CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                             CANTxFrame[Port, RowNo].elapsedWatch.Start();
                             break;
 
-                        case 1:
+                        case (byte)CANTxStatus.Sending:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
 
                         default:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
                     }
                 }
@@ -493,7 +493,7 @@ namespace PISO_CANFD_Utility
                 {
                     tempStatus = Convert.ToString(CANTxStatus.NONE);
                     SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                    CANTxFrame[Port, RowNo].Status = 1;
+                    CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                     CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                     CANTxFrame[Port, RowNo].elapsedWatch.Start();
                 }
@@ -528,24 +528,24 @@ namespace PISO_CANFD_Utility
                 {
                     switch (CANTxFrame[Port, RowNo].Status)
                     {
-                        case 0:
+                        case (byte)CANTxStatus.NONE:
                             tempStatus = Convert.ToString(CANTxStatus.Sending);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Pause");
-                            CANTxFrame[Port, RowNo].Status = 1;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                             CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                             CANTxFrame[Port, RowNo].elapsedWatch.Start();
                             break;
 
-                        case 1:
+                        case (byte)CANTxStatus.Sending:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
 
                         default:
                             tempStatus = Convert.ToString(CANTxStatus.NONE);
                             SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                            CANTxFrame[Port, RowNo].Status = 0;
+                            CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.NONE;
                             break;
                     }
                 }
@@ -553,7 +553,7 @@ namespace PISO_CANFD_Utility
                 {
                     tempStatus = Convert.ToString(CANTxStatus.NONE);
                     SetCANTx_SendBtnText((byte)(Port + 1), "Send");
-                    CANTxFrame[Port, RowNo].Status = 1;
+                    CANTxFrame[Port, RowNo].Status = (byte)CANTxStatus.Sending;
                     CANTxFrame[Port, RowNo].elapsedWatch.Reset();
                     CANTxFrame[Port, RowNo].elapsedWatch.Start();
                 }

@@ -19,11 +19,11 @@ namespace PISO_CANFD_Utility
 			// Pause.
 			switch(CANTxFrame[CH, i].Status)
 			{
-				case 0: //Ready
+				case (byte)CANTxStatus.NONE: //Ready
 					SetCANTx_SendBtnText((byte)(CH + 1), "Send");
 					
 				break;
-				case 1: //Sending
+				case (byte)CANTxStatus.Sending: //Sending
 					SetCANTx_SendBtnText((byte)(CH + 1), "Pause");
 				break;
 			}
@@ -56,11 +56,11 @@ namespace PISO_CANFD_Utility
 			int i = CANTxDGV_SelectedRowNo[CH];
 			switch(CANTxFrame[CH, i].Status)
 			{
-				case 0: //Ready
+				case (byte)CANTxStatus.NONE: //Ready
 					SetCANTx_SendBtnText((byte)(CH + 1), "Send");
 					
 				break;
-				case 1: //Sending
+				case (byte)CANTxStatus.Sending: //Sending
 					SetCANTx_SendBtnText((byte)(CH + 1), "Pause");
 				break;
 			}
@@ -89,7 +89,7 @@ namespace PISO_CANFD_Utility
 			try
 			{
 				// Each port holds at most 20 frames. When the table is full, Add does nothing.
-				if(i < 20)
+				if(i < MaxSuppCANTxCmdNum)
 				{
 					CANTxFrame[CH, i].MODE = (byte)cboSendMsg_P1_Mode.SelectedIndex;
 					CANTxFrame[CH, i].ID = Convert.ToUInt32(txtSendMsg_P1_ID.Text, 16);
@@ -116,7 +116,7 @@ namespace PISO_CANFD_Utility
 					{
 						CANTxFrame[CH, i].Timer = 0.1;
 					}
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 
 					string strID;
 					if(CANTxFrame[CH, i].MODE == 0)
@@ -160,7 +160,7 @@ namespace PISO_CANFD_Utility
 			try
 			{
 				// Each port holds at most 20 frames. When the table is full, Add does nothing.
-				if(i < 20)
+				if(i < MaxSuppCANTxCmdNum)
 				{
 					CANTxFrame[CH, i].MODE = (byte)cboSendMsg_P2_Mode.SelectedIndex;
 					CANTxFrame[CH, i].ID = Convert.ToUInt32(txtSendMsg_P2_ID.Text, 16);
@@ -184,7 +184,7 @@ namespace PISO_CANFD_Utility
 					{
 						CANTxFrame[CH, i].Timer = 0.1;
 					}
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 
 					string strID;
 					if(CANTxFrame[CH, i].MODE == 0)
@@ -225,7 +225,7 @@ namespace PISO_CANFD_Utility
 			try
 			{
 				// Each port holds at most 20 frames. When the table is full, Add does nothing.
-				if(i < 20)
+				if(i < MaxSuppCANTxCmdNum)
 				{
 					CANTxFrame[CH, i].MODE = (byte)cboSendMsg_P3_Mode.SelectedIndex;
 					CANTxFrame[CH, i].ID = Convert.ToUInt32(txtSendMsg_P3_ID.Text, 16);
@@ -249,7 +249,7 @@ namespace PISO_CANFD_Utility
 					{
 						CANTxFrame[CH, i].Timer = 0.1;
 					}
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 
 					string strID;
 					if(CANTxFrame[CH, i].MODE == 0)
@@ -290,7 +290,7 @@ namespace PISO_CANFD_Utility
 			try
 			{
 				// Each port holds at most 20 frames. When the table is full, Add does nothing.
-				if(i < 20)
+				if(i < MaxSuppCANTxCmdNum)
 				{
 					CANTxFrame[CH, i].MODE = (byte)cboSendMsg_P4_Mode.SelectedIndex;
 					CANTxFrame[CH, i].ID = Convert.ToUInt32(txtSendMsg_P4_ID.Text, 16);
@@ -314,7 +314,7 @@ namespace PISO_CANFD_Utility
 					{
 						CANTxFrame[CH, i].Timer = 0.1;
 					}
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 
 					string strID;
 					if(CANTxFrame[CH, i].MODE == 0)
@@ -383,7 +383,7 @@ namespace PISO_CANFD_Utility
 					}
 					// An edited frame always returns to Ready, so the switch below always shows
 					// Send.
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 					
 					string strID;
 					if(CANTxFrame[CH, i].MODE == 0)
@@ -409,10 +409,10 @@ namespace PISO_CANFD_Utility
 					
 					switch(CANTxFrame[CH, i].Status)
 					{
-						case 0: //Ready
+						case (byte)CANTxStatus.NONE: //Ready
 							SetCANTx_SendBtnText((byte)(CH + 1), "Send");
 							break;
-						case 1: //Sending
+						case (byte)CANTxStatus.Sending: //Sending
 							SetCANTx_SendBtnText((byte)(CH + 1), "Pause");
 							break;
 					}
@@ -457,7 +457,7 @@ namespace PISO_CANFD_Utility
 					}
 					// An edited frame always returns to Ready, so the switch below always shows
 					// Send.
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 					
 					string strID;
 					if(CANTxFrame[CH, i].MODE == 0)
@@ -481,10 +481,10 @@ namespace PISO_CANFD_Utility
 					
 					switch(CANTxFrame[CH, i].Status)
 					{
-						case 0: //Ready
+						case (byte)CANTxStatus.NONE: //Ready
 							SetCANTx_SendBtnText((byte)(CH + 1), "Send");
 							break;
-						case 1: //Sending
+						case (byte)CANTxStatus.Sending: //Sending
 							SetCANTx_SendBtnText((byte)(CH + 1), "Pause");
 							break;
 					}
@@ -529,7 +529,7 @@ namespace PISO_CANFD_Utility
 					}
 					// An edited frame always returns to Ready, so the switch below always shows
 					// Send.
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 
 					
 					string strID;
@@ -554,10 +554,10 @@ namespace PISO_CANFD_Utility
 					
 					switch(CANTxFrame[CH, i].Status)
 					{
-						case 0: //Ready
+						case (byte)CANTxStatus.NONE: //Ready
 							SetCANTx_SendBtnText((byte)(CH + 1), "Send");
 							break;
-						case 1: //Sending
+						case (byte)CANTxStatus.Sending: //Sending
 							SetCANTx_SendBtnText((byte)(CH + 1), "Pause");
 							break;
 					}
@@ -603,7 +603,7 @@ namespace PISO_CANFD_Utility
 					}
 					// An edited frame always returns to Ready, so the switch below always shows
 					// Send.
-					CANTxFrame[CH, i].Status = (byte)0;
+					CANTxFrame[CH, i].Status = (byte)CANTxStatus.NONE;
 
 					
 					string strID;
@@ -628,10 +628,10 @@ namespace PISO_CANFD_Utility
 					
 					switch(CANTxFrame[CH, i].Status)
 					{
-						case 0: //Ready
+						case (byte)CANTxStatus.NONE: //Ready
 							SetCANTx_SendBtnText((byte)(CH + 1), "Send");
 							break;
-						case 1: //Sending
+						case (byte)CANTxStatus.Sending: //Sending
 							SetCANTx_SendBtnText((byte)(CH + 1), "Pause");
 							break;
 					}
@@ -690,10 +690,10 @@ namespace PISO_CANFD_Utility
 					// shown as NONE.
 					switch(CANTxFrame[CH, i].Status)
 					{
-						case 0: //Ready
+						case (byte)CANTxStatus.NONE: //Ready
 							tmpStatus = Convert.ToString(CANTxStatus.NONE);
 							break;
-						case 1: //Sending
+						case (byte)CANTxStatus.Sending: //Sending
 							tmpStatus = Convert.ToString(CANTxStatus.Sending);
 							break;
 						default:

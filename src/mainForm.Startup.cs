@@ -161,7 +161,7 @@ namespace PISO_CANFD_Utility
         public string CardName = "NONE";
         public bool[] PortEnable = new bool[] { true, true, true, true };
         public bool[] PortISOCRC = new bool[] { true, true, true, true };
-        public byte[] OperationMode = new byte[4];
+        public byte[] OperationMode = new byte[MaxSupp_PortNo];
         /// <summary>
         /// The arbitration phase defaults to 500000 on every port, and the data phase defaults to
         /// 2000000.
@@ -171,31 +171,31 @@ namespace PISO_CANFD_Utility
         public ushort[] ArbitrationBaudRateSP = new ushort[] { 8000, 8000, 8000, 8000 };
         public ushort[] DataPhaseBaudRateSP = new ushort[] { 8000, 8000, 8000, 8000 };
         public bool[] Filter_PassAll = new bool[] { true, true, true, true };
-        public byte[] Filter_Format = new byte[4];
-        public uint[] Filter_AccID = new uint[4];
-        public uint[] Filter_AcmID = new uint[4];
-        public uint[] CAN_SendCnt = new uint[4];
-        public uint[] CAN_RecvCnt = new uint[4];
+        public byte[] Filter_Format = new byte[MaxSupp_PortNo];
+        public uint[] Filter_AccID = new uint[MaxSupp_PortNo];
+        public uint[] Filter_AcmID = new uint[MaxSupp_PortNo];
+        public uint[] CAN_SendCnt = new uint[MaxSupp_PortNo];
+        public uint[] CAN_RecvCnt = new uint[MaxSupp_PortNo];
         /// <summary>
         /// Each port holds at most 20 frames to send and 50 received frames.
         /// </summary>
-        public CANTxFrame[,] CANTxFrame = new CANTxFrame[4, 20];
-        public CANRxFrame[,] CANRxFrame = new CANRxFrame[4, 50];
-        public uint[] CANTxDGV_RowNo = new uint[4];
-        public uint[] CANRxDGV_RowNo = new uint[4];
+        public CANTxFrame[,] CANTxFrame = new CANTxFrame[MaxSupp_PortNo, MaxSuppCANTxCmdNum];
+        public CANRxFrame[,] CANRxFrame = new CANRxFrame[MaxSupp_PortNo, MaxSuppCANRxCmdNum];
+        public uint[] CANTxDGV_RowNo = new uint[MaxSupp_PortNo];
+        public uint[] CANRxDGV_RowNo = new uint[MaxSupp_PortNo];
         /// <summary>
         /// A value of -1 means no row is selected in that port's send table.
         /// </summary>
         public int[] CANTxDGV_SelectedRowNo = new int[] { -1, -1, -1, -1 };
-        private DataTable[] DataTable_CANTxDGV = new DataTable[4];
-        private DataTable[] DataTable_CANRxDGV = new DataTable[4];
-        private bool[] ThreadFlag_Rx_ClearDGV = new bool[4];
-        private bool[] ThreadFlag_Rx_RxPause = new bool[4];
+        private DataTable[] DataTable_CANTxDGV = new DataTable[MaxSupp_PortNo];
+        private DataTable[] DataTable_CANRxDGV = new DataTable[MaxSupp_PortNo];
+        private bool[] ThreadFlag_Rx_ClearDGV = new bool[MaxSupp_PortNo];
+        private bool[] ThreadFlag_Rx_RxPause = new bool[MaxSupp_PortNo];
         private bool[] ThreadFlag_Rx_Scrolling = new bool[] { true, true, true, true };
-        private bool[] RecordFlag_Rx = new bool[4];
-        private string[] RecordFilePath_Rx = new string[4];
-        private StreamWriter[] twDevice = new StreamWriter[4];
-        private uint[] RecordDataIdx = new uint[4];
+        private bool[] RecordFlag_Rx = new bool[MaxSupp_PortNo];
+        private string[] RecordFilePath_Rx = new string[MaxSupp_PortNo];
+        private StreamWriter[] twDevice = new StreamWriter[MaxSupp_PortNo];
+        private uint[] RecordDataIdx = new uint[MaxSupp_PortNo];
         /// <summary>
         /// Maps a CAN FD DLC code (0 to 15) to the data byte count. Codes up to 8 map one to one;
         /// above that, 9 gives 12 bytes and 15 gives 64 bytes.

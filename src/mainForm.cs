@@ -13,7 +13,7 @@ namespace PISO_CANFD_Utility
         #region --- 硬體設備 ---
 
         /// <summary>
-        /// Sizes the per-port thread arrays; raising it also needs matching tab pages and controls,
+        /// Sizes the per-port arrays; raising it also needs matching tab pages and controls,
         /// which exist only for four ports.
         /// </summary>
         private const byte MaxSupp_PortNo = 4;   //support 4 ports
