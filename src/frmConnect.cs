@@ -2064,54 +2064,54 @@ namespace PISO_CANFD_Utility
             // rdobtnSTD_*_CheckedChanged, which re-pads the fields and sets MaxLength.
             if (((mainForm)this.Owner).Filter_Format[0] == 0)
             {
-                txtAccID_P1.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[0]), 16).PadLeft(3, '0');
-                txtAccMask_P1.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[0]), 16).PadLeft(3, '0');
+                txtAccID_P1.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[0], 16).PadLeft(3, '0');
+                txtAccMask_P1.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[0], 16).PadLeft(3, '0');
                 rdobtnSTD_P1.Checked = true;
             }
             else
             {
                 rdobtnEXT_P1.Checked = true;
-                txtAccID_P1.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[0]), 16).PadLeft(8, '0');
-                txtAccMask_P1.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[0]), 16).PadLeft(8, '0');
+                txtAccID_P1.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[0], 16).PadLeft(8, '0');
+                txtAccMask_P1.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[0], 16).PadLeft(8, '0');
             }
 
             if (((mainForm)this.Owner).Filter_Format[1] == 0)
             {
-                txtAccID_P2.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[1]), 16).PadLeft(3, '0');
-                txtAccMask_P2.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[1]), 16).PadLeft(3, '0');
+                txtAccID_P2.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[1], 16).PadLeft(3, '0');
+                txtAccMask_P2.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[1], 16).PadLeft(3, '0');
                 rdobtnSTD_P2.Checked = true;
             }
             else
             {
                 rdobtnEXT_P2.Checked = true;
-                txtAccID_P2.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[1]), 16).PadLeft(8, '0');
-                txtAccMask_P2.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[1]), 16).PadLeft(8, '0');
+                txtAccID_P2.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[1], 16).PadLeft(8, '0');
+                txtAccMask_P2.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[1], 16).PadLeft(8, '0');
             }
 
             if (((mainForm)this.Owner).Filter_Format[2] == 0)
             {
-                txtAccID_P3.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[2]), 16).PadLeft(3, '0');
-                txtAccMask_P3.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[2]), 16).PadLeft(3, '0');
+                txtAccID_P3.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[2], 16).PadLeft(3, '0');
+                txtAccMask_P3.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[2], 16).PadLeft(3, '0');
                 rdobtnSTD_P3.Checked = true;
             }
             else
             {
                 rdobtnEXT_P3.Checked = true;
-                txtAccID_P3.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[2]), 16).PadLeft(8, '0');
-                txtAccMask_P3.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[2]), 16).PadLeft(8, '0');
+                txtAccID_P3.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[2], 16).PadLeft(8, '0');
+                txtAccMask_P3.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[2], 16).PadLeft(8, '0');
             }
 
             if (((mainForm)this.Owner).Filter_Format[3] == 0)
             {
-                txtAccID_P4.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[3]), 16).PadLeft(3, '0');
-                txtAccMask_P4.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[3]), 16).PadLeft(3, '0');
+                txtAccID_P4.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[3], 16).PadLeft(3, '0');
+                txtAccMask_P4.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[3], 16).PadLeft(3, '0');
                 rdobtnSTD_P4.Checked = true;
             }
             else
             {
                 rdobtnEXT_P4.Checked = true;
-                txtAccID_P4.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AccID[3]), 16).PadLeft(8, '0');
-                txtAccMask_P4.Text = Convert.ToString((long)(((mainForm)this.Owner).Filter_AcmID[3]), 16).PadLeft(8, '0');
+                txtAccID_P4.Text = Convert.ToString(((mainForm)this.Owner).Filter_AccID[3], 16).PadLeft(8, '0');
+                txtAccMask_P4.Text = Convert.ToString(((mainForm)this.Owner).Filter_AcmID[3], 16).PadLeft(8, '0');
             }
         }
 
@@ -2437,7 +2437,7 @@ namespace PISO_CANFD_Utility
                         {
                             if (bSetRegOK == true)
                             {
-                                iRet = pisocanfd_net.PISOCANFD.CANFD_Init((byte)SelectedBoardNo, (byte)(j + 1));
+                                iRet = pisocanfd_net.PISOCANFD.CANFD_Init(boardNo, (byte)(j + 1));
                                 if (iRet != 0)
                                 {
                                     strMsg = string.Format("Initialize Board {0}, Port {1} error. [CANFD_Init, iRet=0x{2:X}].",
@@ -2588,19 +2588,19 @@ namespace PISO_CANFD_Utility
                             switch (CardID)
                             {
                                 case 1:
-                                    CardName = string.Format("PISO-CAN200U-FD");
+                                    CardName = "PISO-CAN200U-FD";
                                     break;
                                 case 2:
-                                    CardName = string.Format("PISO-CAN400U-FD");
+                                    CardName = "PISO-CAN400U-FD";
                                     break;
                                 case 3:
-                                    CardName = string.Format("PEX-CAN200i-FD");
+                                    CardName = "PEX-CAN200i-FD";
                                     break;
                                 case 4:
-                                    CardName = string.Format("PCM-CAN200-FD");
+                                    CardName = "PCM-CAN200-FD";
                                     break;
                                 default:
-                                    CardName = string.Format("NONE");
+                                    CardName = "NONE";
                                     break;
                             } 
                         }
@@ -2732,15 +2732,15 @@ namespace PISO_CANFD_Utility
                 // to 7FF.
                 txtAccID_P1.MaxLength = 3;
                 txtAccMask_P1.MaxLength = 3;
-                txtAccID_P1.Text = Convert.ToString((long)acc, 16).PadLeft(3, '0');
-                txtAccMask_P1.Text = Convert.ToString((long)acm, 16).PadLeft(3, '0');
+                txtAccID_P1.Text = Convert.ToString(acc, 16).PadLeft(3, '0');
+                txtAccMask_P1.Text = Convert.ToString(acm, 16).PadLeft(3, '0');
             }
             else
             {
                 txtAccID_P1.MaxLength = 8;
                 txtAccMask_P1.MaxLength = 8;
-                txtAccID_P1.Text = Convert.ToString((long)acc, 16).PadLeft(8, '0');
-                txtAccMask_P1.Text = Convert.ToString((long)acm, 16).PadLeft(8, '0');
+                txtAccID_P1.Text = Convert.ToString(acc, 16).PadLeft(8, '0');
+                txtAccMask_P1.Text = Convert.ToString(acm, 16).PadLeft(8, '0');
             }
         }
 
@@ -2753,15 +2753,15 @@ namespace PISO_CANFD_Utility
             {
                 txtAccID_P2.MaxLength = 3;
                 txtAccMask_P2.MaxLength = 3;
-                txtAccID_P2.Text = Convert.ToString((long)acc, 16).PadLeft(3, '0');
-                txtAccMask_P2.Text = Convert.ToString((long)acm, 16).PadLeft(3, '0');
+                txtAccID_P2.Text = Convert.ToString(acc, 16).PadLeft(3, '0');
+                txtAccMask_P2.Text = Convert.ToString(acm, 16).PadLeft(3, '0');
             }
             else
             {
                 txtAccID_P2.MaxLength = 8;
                 txtAccMask_P2.MaxLength = 8;
-                txtAccID_P2.Text = Convert.ToString((long)acc, 16).PadLeft(8, '0');
-                txtAccMask_P2.Text = Convert.ToString((long)acm, 16).PadLeft(8, '0');
+                txtAccID_P2.Text = Convert.ToString(acc, 16).PadLeft(8, '0');
+                txtAccMask_P2.Text = Convert.ToString(acm, 16).PadLeft(8, '0');
             }
         }
 
@@ -2774,15 +2774,15 @@ namespace PISO_CANFD_Utility
             {
                 txtAccID_P3.MaxLength = 3;
                 txtAccMask_P3.MaxLength = 3;
-                txtAccID_P3.Text = Convert.ToString((long)acc, 16).PadLeft(3, '0');
-                txtAccMask_P3.Text = Convert.ToString((long)acm, 16).PadLeft(3, '0');
+                txtAccID_P3.Text = Convert.ToString(acc, 16).PadLeft(3, '0');
+                txtAccMask_P3.Text = Convert.ToString(acm, 16).PadLeft(3, '0');
             }
             else
             {
                 txtAccID_P3.MaxLength = 8;
                 txtAccMask_P3.MaxLength = 8;
-                txtAccID_P3.Text = Convert.ToString((long)acc, 16).PadLeft(8, '0');
-                txtAccMask_P3.Text = Convert.ToString((long)acm, 16).PadLeft(8, '0');
+                txtAccID_P3.Text = Convert.ToString(acc, 16).PadLeft(8, '0');
+                txtAccMask_P3.Text = Convert.ToString(acm, 16).PadLeft(8, '0');
             }
         }
 
@@ -2795,15 +2795,15 @@ namespace PISO_CANFD_Utility
             {
                 txtAccID_P4.MaxLength = 3;
                 txtAccMask_P4.MaxLength = 3;
-                txtAccID_P4.Text = Convert.ToString((long)acc, 16).PadLeft(3, '0');
-                txtAccMask_P4.Text = Convert.ToString((long)acm, 16).PadLeft(3, '0');
+                txtAccID_P4.Text = Convert.ToString(acc, 16).PadLeft(3, '0');
+                txtAccMask_P4.Text = Convert.ToString(acm, 16).PadLeft(3, '0');
             }
             else
             {
                 txtAccID_P4.MaxLength = 8;
                 txtAccMask_P4.MaxLength = 8;
-                txtAccID_P4.Text = Convert.ToString((long)acc, 16).PadLeft(8, '0');
-                txtAccMask_P4.Text = Convert.ToString((long)acm, 16).PadLeft(8, '0');
+                txtAccID_P4.Text = Convert.ToString(acc, 16).PadLeft(8, '0');
+                txtAccMask_P4.Text = Convert.ToString(acm, 16).PadLeft(8, '0');
             }
         }
 

@@ -82,7 +82,7 @@ namespace PISO_CANFD_Utility
                         // below and no frames are loaded.
                         if (strValue != CardName)
                         {
-                            throw new Exception(String.Format("Illegal configuration file"));
+                            throw new Exception("Illegal configuration file");
                         }
 
                         // Read card information
@@ -173,8 +173,6 @@ namespace PISO_CANFD_Utility
                     {
                         MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-
-                    ff = null;
                 }
             }
         }

@@ -37,14 +37,14 @@ namespace PISO_CANFD_Utility
                     {
                         tsslabel_ModuleName.Text = "Model: " + "??";
                         tsslabel_PortStatus.Text = "PortStatus: Disable";
-                        tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                        tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                     }
                 }
                 else
                 {
                     tsslabel_ModuleName.Text = "Model: " + "??";
                     tsslabel_PortStatus.Text = "PortStatus: Disable";
-                    tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                    tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                 }
             }
             else if (object.ReferenceEquals(tabCtl_CANPort.SelectedTab, tabCtl_CANPort.TabPages["tabPage2"]))
@@ -61,14 +61,14 @@ namespace PISO_CANFD_Utility
                     {
                         tsslabel_ModuleName.Text = "Model: " + "??";
                         tsslabel_PortStatus.Text = "PortStatus: Disable";
-                        tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                        tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                     }
                 }
                 else
                 {
                     tsslabel_ModuleName.Text = "Model: " + "??";
                     tsslabel_PortStatus.Text = "PortStatus: Disable";
-                    tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                    tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                 }
             }
             else if (object.ReferenceEquals(tabCtl_CANPort.SelectedTab, tabCtl_CANPort.TabPages["tabPage3"]))
@@ -85,14 +85,14 @@ namespace PISO_CANFD_Utility
                     {
                         tsslabel_ModuleName.Text = "Model: " + "??";
                         tsslabel_PortStatus.Text = "PortStatus: Disable";
-                        tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                        tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                     }
                 }
                 else
                 {
                     tsslabel_ModuleName.Text = "Model: " + "??";
                     tsslabel_PortStatus.Text = "PortStatus: Disable";
-                    tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                    tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                 }
             }
             else if (object.ReferenceEquals(tabCtl_CANPort.SelectedTab, tabCtl_CANPort.TabPages["tabPage4"]))
@@ -109,14 +109,14 @@ namespace PISO_CANFD_Utility
                     {
                         tsslabel_ModuleName.Text = "Model: " + "??";
                         tsslabel_PortStatus.Text = "PortStatus: Disable";
-                        tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                        tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                     }
                 }
                 else
                 {
                     tsslabel_ModuleName.Text = "Model: " + "??";
                     tsslabel_PortStatus.Text = "PortStatus: Disable";
-                    tsslabel_Baudrate.Text = string.Format("BR: ??/?? kbps");
+                    tsslabel_Baudrate.Text = "BR: ??/?? kbps";
                 }
             }
         }
@@ -866,7 +866,7 @@ namespace PISO_CANFD_Utility
 
             // The payload is written after the type, so a type-0 frame shows its data in a
             // disabled box.
-            txtSendMsg_P1_Data.Text = string.Format("{0}", CANTxFrame[PortNo, SelectedRowNo].strDATA);
+            txtSendMsg_P1_Data.Text = CANTxFrame[PortNo, SelectedRowNo].strDATA;
 
             // The timer is shown as the plain string form of the stored value.
             txtSendMsg_P1_Timer.Text = Convert.ToString(CANTxFrame[PortNo, SelectedRowNo].Timer);
@@ -911,7 +911,7 @@ namespace PISO_CANFD_Utility
 
             cboSendMsg_P2_DLC.SelectedIndex = CANTxFrame[PortNo, SelectedRowNo].DLC;
 
-            txtSendMsg_P2_Data.Text = string.Format("{0}", CANTxFrame[PortNo, SelectedRowNo].strDATA);
+            txtSendMsg_P2_Data.Text = CANTxFrame[PortNo, SelectedRowNo].strDATA;
 
             txtSendMsg_P2_Timer.Text = Convert.ToString(CANTxFrame[PortNo, SelectedRowNo].Timer);
         }

@@ -33,7 +33,6 @@ namespace PISO_CANFD_Utility
 
                 // The deleted slot gets a fresh default frame first, and is overwritten by the
                 // shift whenever a later row exists.
-                CANTxFrame[Port, RowNo] = null;
                 CANTxFrame[Port, RowNo] = new CANTxFrame();
 
                 // Each later row i is copied into slot i - 1 as a clone, so the two slots never
@@ -119,7 +118,6 @@ namespace PISO_CANFD_Utility
                     Thread_Tx_DGVDataToCAN[Port].Suspend();
                 }
 
-                CANTxFrame[Port, RowNo] = null;
                 CANTxFrame[Port, RowNo] = new CANTxFrame();
 
                 for (Int32 i = RowNo + 1; i < CANTxDGV_RowNo[Port]; i++)
@@ -188,7 +186,6 @@ namespace PISO_CANFD_Utility
                     Thread_Tx_DGVDataToCAN[Port].Suspend();
                 }
 
-                CANTxFrame[Port, RowNo] = null;
                 CANTxFrame[Port, RowNo] = new CANTxFrame();
 
                 for (Int32 i = RowNo + 1; i < CANTxDGV_RowNo[Port]; i++)
@@ -250,7 +247,6 @@ namespace PISO_CANFD_Utility
             // 20 is the fixed number of transmit slots per port in the frame array.
             for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
-                CANTxFrame[0, i] = null;
                 CANTxFrame[0, i] = new CANTxFrame();
             }
 
@@ -270,7 +266,6 @@ namespace PISO_CANFD_Utility
         {
             for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
-                CANTxFrame[1, i] = null;
                 CANTxFrame[1, i] = new CANTxFrame();
             }
 
@@ -289,7 +284,6 @@ namespace PISO_CANFD_Utility
         {
             for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
-                CANTxFrame[2, i] = null;
                 CANTxFrame[2, i] = new CANTxFrame();
             }
 
@@ -308,7 +302,6 @@ namespace PISO_CANFD_Utility
         {
             for (Int32 i = 0; i < MaxSuppCANTxCmdNum; i++)
             {
-                CANTxFrame[3, i] = null;
                 CANTxFrame[3, i] = new CANTxFrame();
             }
 

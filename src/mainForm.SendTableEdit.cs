@@ -42,7 +42,7 @@ namespace PISO_CANFD_Utility
 			cboSendMsg_P3_Type.SelectedIndex = CANTxFrame[CH, i].Type;
 			cboSendMsg_P3_DLC.SelectedIndex = CANTxFrame[CH, i].DLC;	
 			// strDATA already holds the dash-separated hex that the data box expects.
-			txtSendMsg_P3_Data.Text = String.Format("{0}", CANTxFrame[CH, i].strDATA);
+			txtSendMsg_P3_Data.Text = CANTxFrame[CH, i].strDATA;
 			txtSendMsg_P3_Timer.Text = Convert.ToString(CANTxFrame[CH, i].Timer);
 		}
 
@@ -78,7 +78,7 @@ namespace PISO_CANFD_Utility
 			}
 			cboSendMsg_P4_Type.SelectedIndex = CANTxFrame[CH, i].Type;
 			cboSendMsg_P4_DLC.SelectedIndex = CANTxFrame[CH, i].DLC;	
-			txtSendMsg_P4_Data.Text = String.Format("{0}", CANTxFrame[CH, i].strDATA);
+			txtSendMsg_P4_Data.Text = CANTxFrame[CH, i].strDATA;
 			txtSendMsg_P4_Timer.Text = Convert.ToString(CANTxFrame[CH, i].Timer);
 		}
 
@@ -130,7 +130,7 @@ namespace PISO_CANFD_Utility
 					// CH + 1 turns the 0-based channel into the 1-based port number the grid
 					// helpers take.
 					AddCANTxGrid_RowData((byte)(CH + 1), new object[] {
-																		  Convert.ToUInt32(i), 
+																		  i, 
 																		  CANTxFrame[CH, i].MODE, 
 																		  strID,
 																		  CANTxFrame[CH, i].Type,
@@ -196,7 +196,7 @@ namespace PISO_CANFD_Utility
 						strID = String.Format("{0:X8}", CANTxFrame[CH, i].ID);
 					}
 					AddCANTxGrid_RowData((byte)(CH + 1), new object[] {
-																		  Convert.ToUInt32(i), 
+																		  i, 
 																		  CANTxFrame[CH, i].MODE, 
 																		  strID,
 																		  CANTxFrame[CH, i].Type,
@@ -261,7 +261,7 @@ namespace PISO_CANFD_Utility
 						strID = String.Format("{0:X8}", CANTxFrame[CH, i].ID);
 					}
 					AddCANTxGrid_RowData((byte)(CH + 1), new object[] {
-						Convert.ToUInt32(i), 
+						i, 
 						CANTxFrame[CH, i].MODE, 
 						strID,
 						CANTxFrame[CH, i].Type,
@@ -326,7 +326,7 @@ namespace PISO_CANFD_Utility
 						strID = String.Format("{0:X8}", CANTxFrame[CH, i].ID);
 					}
 					AddCANTxGrid_RowData((byte)(CH + 1), new object[] {
-																		  Convert.ToUInt32(i), 
+																		  i, 
 																		  CANTxFrame[CH, i].MODE, 
 																		  strID,
 																		  CANTxFrame[CH, i].Type,
@@ -663,13 +663,12 @@ namespace PISO_CANFD_Utility
 
 				// The deleted slot gets a fresh frame, so no reference to the old object stays in
 				// the table.
-				CANTxFrame[CH, DeleteRowIndex] = null;
 				CANTxFrame[CH, DeleteRowIndex] = new CANTxFrame();
 				
 				// Each later row moves up one slot, so the array stays packed from 0 to
 				// CANTxDGV_RowNo - 1. With rows 0..4 and row 1 deleted, rows 2, 3 and 4 become 1,
 				// 2 and 3.
-				for(int i = (int)(DeleteRowIndex+1); i < CANTxDGV_RowNo[CH]; i++)
+				for(int i = DeleteRowIndex+1; i < CANTxDGV_RowNo[CH]; i++)
 				{
 					// This is a clone, so slot i - 1 gets its own copy and is not a second
 					// reference to the frame in slot i.
