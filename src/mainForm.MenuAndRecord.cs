@@ -63,7 +63,7 @@ namespace PISO_CANFD_Utility
 
                     // All four tables were cleared above before the model check, so a rejected
                     // file still leaves them empty.
-                    IniFiles ff = new IniFiles(strOpenPath);
+                    IniFiles iniFile = new IniFiles(strOpenPath);
                     try
                     {
 
@@ -76,7 +76,7 @@ namespace PISO_CANFD_Utility
                         Section = "ModelName";
                         Ident = "Name";
 
-                        strValue = ff.ReadString(Section, Ident, null);
+                        strValue = iniFile.ReadString(Section, Ident, null);
                         // The ModelName/Name entry must equal CardName exactly. A missing entry
                         // reads as null and is rejected too; the exception goes to the message box
                         // below and no frames are loaded.
@@ -97,7 +97,7 @@ namespace PISO_CANFD_Utility
                             Section = String.Format("CAN{0}_TxNum", idx + 1);
                             Ident = "TxNum";
 
-                            strValue = ff.ReadString(Section, Ident, null);
+                            strValue = iniFile.ReadString(Section, Ident, null);
 
                             // A missing TxNum keeps the count at 0, so that port loads no frames.
                             // A non-numeric value or one above 65535 makes ToUInt16 throw and
@@ -105,67 +105,67 @@ namespace PISO_CANFD_Utility
                             if (strValue != null)
                                 uTxNum = System.Convert.ToUInt16(strValue);
 
-                            for (int TxMdx = 0; TxMdx < uTxNum; TxMdx++)
+                            for (int TxIdx = 0; TxIdx < uTxNum; TxIdx++)
                             {
-                                Section = String.Format("CAN{0}_Tx{1}", idx + 1, TxMdx);
+                                Section = String.Format("CAN{0}_Tx{1}", idx + 1, TxIdx);
                                 Ident = "MODE";
-                                strValue = ff.ReadString(Section, Ident, null);
+                                strValue = iniFile.ReadString(Section, Ident, null);
                                 // Every key is optional. A missing key leaves the value already
                                 // held in CANTxFrame for that field.
                                 if (strValue != null)
-                                    CANTxFrame[idx, TxMdx].MODE = System.Convert.ToByte(strValue);
+                                    CANTxFrame[idx, TxIdx].MODE = System.Convert.ToByte(strValue);
 
                                 Ident = "ID";
-                                strValue = ff.ReadString(Section, Ident, null);
+                                strValue = iniFile.ReadString(Section, Ident, null);
                                 if (strValue != null)
-                                    CANTxFrame[idx, TxMdx].ID = System.Convert.ToUInt32(strValue);
+                                    CANTxFrame[idx, TxIdx].ID = System.Convert.ToUInt32(strValue);
 
                                 Ident = "Type";
-                                strValue = ff.ReadString(Section, Ident, null);
+                                strValue = iniFile.ReadString(Section, Ident, null);
                                 if (strValue != null)
-                                    CANTxFrame[idx, TxMdx].Type = System.Convert.ToByte(strValue);
+                                    CANTxFrame[idx, TxIdx].Type = System.Convert.ToByte(strValue);
 
                                 Ident = "DLC";
-                                strValue = ff.ReadString(Section, Ident, null);
+                                strValue = iniFile.ReadString(Section, Ident, null);
                                 if (strValue != null)
-                                    CANTxFrame[idx, TxMdx].DLC = System.Convert.ToByte(strValue);
+                                    CANTxFrame[idx, TxIdx].DLC = System.Convert.ToByte(strValue);
 
                                 Ident = "strDLC";
-                                strValue = ff.ReadString(Section, Ident, null);
+                                strValue = iniFile.ReadString(Section, Ident, null);
                                 if (strValue != null)
-                                    CANTxFrame[idx, TxMdx].strDLC = strValue;
+                                    CANTxFrame[idx, TxIdx].strDLC = strValue;
 
                                 Ident = "Data";
-                                strValue = ff.ReadString(Section, Ident, null);
+                                strValue = iniFile.ReadString(Section, Ident, null);
                                 if (strValue != null)
-                                    CANTxFrame[idx, TxMdx].strDATA = strValue;
+                                    CANTxFrame[idx, TxIdx].strDATA = strValue;
 
                                 // D0 to D63 are all looked up whatever DLC says, so bytes past the
                                 // length are still loaded when present.
                                 for (int didx = 0; didx < 64; didx++)
                                 {
                                     Ident = String.Format("D{0}", didx);
-                                    strValue = ff.ReadString(Section, Ident, null);
+                                    strValue = iniFile.ReadString(Section, Ident, null);
                                     if (strValue != null)
-                                        CANTxFrame[idx, TxMdx].DATA[didx] = System.Convert.ToByte(strValue);
+                                        CANTxFrame[idx, TxIdx].DATA[didx] = System.Convert.ToByte(strValue);
                                 }
 
                                 Ident = "TIMER";
-                                strValue = ff.ReadString(Section, Ident, null);
+                                strValue = iniFile.ReadString(Section, Ident, null);
                                 if (strValue != null)
-                                    CANTxFrame[idx, TxMdx].Timer = System.Convert.ToDouble(strValue);
+                                    CANTxFrame[idx, TxIdx].Timer = System.Convert.ToDouble(strValue);
 
                                 String strID;
                                 // MODE 0 shows the ID as three hex digits, so 0x123 becomes "123".
                                 // Any other MODE uses eight digits, so 0x1ABCDEF becomes
                                 // "01ABCDEF".
-                                if (CANTxFrame[idx, TxMdx].MODE == 0)        //Standard
-                                    strID = String.Format("{0:X3}", CANTxFrame[idx, TxMdx].ID);
+                                if (CANTxFrame[idx, TxIdx].MODE == 0)        //Standard
+                                    strID = String.Format("{0:X3}", CANTxFrame[idx, TxIdx].ID);
                                 else
-                                    strID = String.Format("{0:X8}", CANTxFrame[idx, TxMdx].ID);
+                                    strID = String.Format("{0:X8}", CANTxFrame[idx, TxIdx].ID);
 
                                 //Write to table
-                                this.AddCANTxGrid_RowData((byte)(idx + 1), new object[] { System.Convert.ToUInt32(TxMdx), CANTxFrame[idx, TxMdx].MODE, strID, CANTxFrame[idx, TxMdx].Type, CANTxFrame[idx, TxMdx].strDLC, CANTxFrame[idx, TxMdx].strDATA, System.Convert.ToString(CANTxFrame[idx, TxMdx].Timer), System.Convert.ToString(CANTxStatus.NONE) });
+                                this.AddCANTxGrid_RowData((byte)(idx + 1), new object[] { System.Convert.ToUInt32(TxIdx), CANTxFrame[idx, TxIdx].MODE, strID, CANTxFrame[idx, TxIdx].Type, CANTxFrame[idx, TxIdx].strDLC, CANTxFrame[idx, TxIdx].strDATA, System.Convert.ToString(CANTxFrame[idx, TxIdx].Timer), System.Convert.ToString(CANTxStatus.NONE) });
                             } //Reading Tx data end 
                         }//Reading CAN Card information end
                     }
