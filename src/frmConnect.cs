@@ -1907,7 +1907,7 @@ namespace PISO_CANFD_Utility
         {
             byte CardID = 0;
             ushort cRet;
-            string BoardName, strLanguage;
+            string BoardName;
             XmlDocument LanguageXML = new XmlDocument();
 
             string path = AppPaths.Path + "Language.xml";

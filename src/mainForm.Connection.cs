@@ -39,7 +39,7 @@ namespace PISO_CANFD_Utility
             string CAN_Time = "";
 
             System.Diagnostics.Stopwatch TimeCounter = new System.Diagnostics.Stopwatch();
-            bool InvalidRead = false;
+            bool ThreadFlag_Rx_ClearDGV_Temp = false;
             bool ThreadFlag_Rx_Scrolling_Temp = true;
             bool ThreadFlag_Rx_RxPause_Temp = false;
             ushort MsgCnt = 0;
@@ -58,7 +58,7 @@ namespace PISO_CANFD_Utility
                         // sees a consistent pause, scroll and clear state.
                         ThreadFlag_Rx_Scrolling_Temp = ThreadFlag_Rx_Scrolling[CANPort - 1];
                         ThreadFlag_Rx_RxPause_Temp = ThreadFlag_Rx_RxPause[CANPort - 1];
-                        InvalidRead = ThreadFlag_Rx_ClearDGV[CANPort - 1];
+                        ThreadFlag_Rx_ClearDGV_Temp = ThreadFlag_Rx_ClearDGV[CANPort - 1];
                         // A nonzero status or a zero count skips reading this pass, but the
                         // scroll, refresh and clear handling below still runs.
                         Status = pisocanfd_net.PISOCANFD.CANFD_RecvCANMsgCnt(BoardID, CANPort, ref MsgCnt);
@@ -197,7 +197,7 @@ namespace PISO_CANFD_Utility
                         }
                         // The clear request is taken from the snapshot made at the top of the pass
                         // and is reset only after the grid has been cleared.
-                        if (InvalidRead)
+                        if (ThreadFlag_Rx_ClearDGV_Temp)
                         {
                             SetCANRxGrid_ClearRow(CANPort);
                             ThreadFlag_Rx_ClearDGV[CANPort - 1] = false;
@@ -217,7 +217,7 @@ namespace PISO_CANFD_Utility
                     if (CANPort <= MaxSupp_PortNo)
                     {
                         ThreadFlag_Rx_RxPause_Temp = ThreadFlag_Rx_RxPause[CANPort - 1];
-                        InvalidRead = ThreadFlag_Rx_ClearDGV[CANPort - 1];
+                        ThreadFlag_Rx_ClearDGV_Temp = ThreadFlag_Rx_ClearDGV[CANPort - 1];
                         Status = pisocanfd_net.PISOCANFD.CANFD_RecvCANMsgCnt(BoardID, CANPort, ref MsgCnt);
                         if ((Status == 0) && (MsgCnt > 0))
                         {
@@ -369,7 +369,7 @@ namespace PISO_CANFD_Utility
                         }
                         // A clear also resets all 50 ID slots, so counts and interval statistics
                         // start over together with the grid.
-                        if (InvalidRead)
+                        if (ThreadFlag_Rx_ClearDGV_Temp)
                         {
                             SetCANRxGrid_ClearRow(CANPort);
                             ThreadFlag_Rx_ClearDGV[CANPort - 1] = false;
