@@ -501,6 +501,7 @@ namespace PISO_CANFD_Utility
             frmConnect.Owner = this;
             frmConnect.ShowDialog();
 
+            tabCtl_CANPort.Focus();
             tabCtl_CANPort.TabPages.Clear();
             if (SelectedCardOpen)
             {

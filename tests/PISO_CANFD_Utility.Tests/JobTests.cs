@@ -354,6 +354,9 @@ namespace PISO_CANFD_Utility.Tests
                     Ui.Get<RadioButton>(dlg, "rdobtnEXT_P3").Checked = true;
                     Ui.Get<TextBox>(dlg, "txtAccID_P3").Text = "1ABCDE00";
                 });
+                // A user's click on Port 2's Clear leaves that button as the focused control.
+                ui.Click("btnRecvMsg_P2_Clear");
+                ui.Do(() => Ui.Get<Button>(ui.Main, "btnRecvMsg_P2_Clear").Select());
                 ui.Do(() => ui.C<ToolStripMenuItem>("tspDisconnect").PerformClick());
                 Assert.False(ui.Do(() => ui.Main.SelectedCardOpen));
                 Assert.True(ui.C<ToolStripMenuItem>("tspConnect").Enabled);
